@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public enum AppLevel
+{
+	High,
+	Low,
+	Ultralow
+}

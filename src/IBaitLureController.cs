@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public interface IBaitLureController
+{
+    GameObject GetTop();
+    GameObject GetHandler();
+}

@@ -1,0 +1,238 @@
+using UnityEngine;
+
+public class ListViewMove : MonoBehaviour {
+	UIPanel up;
+	UIWrapContent ug;
+	UIGrid uig;
+
+	// Use this for initialization
+	void Start () {
+		// Next, Prev and To call Start so they work before Unity has run it; this guard keeps the
+		// setup, and the handler added below, from running twice.
+		if (started) {
+			return;
+		}
+		started = true;
+		up = gameObject.UIPanel();
+		ug = gameObject.GetComponentInChildren<UIWrapContent>();
+		uig = gameObject.GetComponentInChildren<UIGrid>();
+		uv = gameObject.GetComponent<UIScrollView>();
+		initPosition = nowPosition = transform.localPosition;
+		sp = SpringPanel.Begin(gameObject, initPosition, springStrength);
+		isLeftOrTop = false;
+		if (IsLandscape) {
+			cellOffset = ug == null?uig.cellWidth:ug.cellWidth;
+			offset = nowPosition.x;
+		}
+		else {
+			cellOffset = ug == null?uig.cellHeight:ug.cellHeight;
+			offset = nowPosition.y;
+		}
+		index = 0;
+		// From here on, OnMove runs on every clip movement of the panel, not only when a drag
+		// ends.
+		up.onClipMove += OnMove;
+	}
+
+	SpringPanel sp;
+	Vector3 nowPosition;
+	Vector3 initPosition;
+	bool isLeftOrTop;
+	Vector3 pressPosition;
+	int index;
+	public int Index{get{
+		return index;
+	}}
+	bool running = false;
+	float offset=0;
+	public delegate void OnMoveFinishDelegate(int index, int num);
+	public OnMoveFinishDelegate OnMoveFinish;
+	UIScrollView uv;
+	public int Num = 10;
+	public bool IsLandscape = true;
+	public int NumInScreen = 3;
+
+	public float cellOffset=350;
+	bool started=false;
+	int springStrength=30;
+
+	public void OnScroll (float delta) {
+	}
+	public void OnMove (UIPanel panel) {
+		Vector3 delta = transform.localPosition;
+			if (IsLandscape) {
+				if (transform.localPosition.x <= pressPosition.x) {
+					isLeftOrTop = false;
+				}
+				else {
+					isLeftOrTop = true;
+				}
+				int lv_nowx = (int)(-(delta.x-offset));
+				int remainder = lv_nowx%(int)cellOffset;
+				int lv_index = lv_nowx/(int)cellOffset;
+				if (lv_index>Num - 1) {
+					lv_index = Num-1;
+				}
+				else if (lv_index<0) {
+					lv_index = 0;
+				}
+				if (isLeftOrTop) {
+					index = lv_index+1;
+				}
+				else {
+					index = lv_index;
+				}
+				if (index>=Num - 1) {
+					index = Num -1;
+				}
+				else if (index<=0) {
+					index = 0;
+				}
+				_.Log("# remainder:"+remainder);
+				_.Log("# index:"+index);
+				_.Log("# isLeft:"+isLeftOrTop);
+				if (!isLeftOrTop) {
+					// Horizontal thresholds are a quarter and three quarters of a cell, which is
+					// 87.5 and 262.5 for a width of 350.
+					if (remainder > cellOffset/4) {
+						Next();
+					}
+					else {
+						nowPosition = new Vector3(-index* cellOffset+offset, delta.y, delta.z);
+						SpringPanel.Begin(gameObject, nowPosition, springStrength);
+					}
+				}
+				else{
+					if (remainder > cellOffset/4*3) {
+						nowPosition = new Vector3(-index* cellOffset+offset, delta.y, delta.z);
+						SpringPanel.Begin(gameObject, nowPosition, springStrength);
+					}
+					else {
+						Prev();
+					}
+				}
+			}
+			else {
+				if (transform.localPosition.y > pressPosition.y) {
+					isLeftOrTop = false;
+				}
+				else {
+					isLeftOrTop = true;
+				}
+				// Vertically the content moves up to advance, so no sign flip is needed.
+				int lv_nowx = (int)(delta.y-offset);
+				int remainder = lv_nowx%(int)cellOffset;
+				int lv_index = lv_nowx/(int)cellOffset;
+				if (lv_index>Num - 1) {
+					lv_index = Num-1;
+				}
+				else if (lv_index<0) {
+					lv_index = 0;
+				}
+				if (isLeftOrTop) {
+					index = lv_index+1;
+				}
+				else {
+					index = lv_index;
+				}
+				if (index>=Num - 1) {
+					index = Num -1;
+				}
+				else if (index<=0) {
+					index = 0;
+				}
+				_.Log("# remainder:"+remainder);
+				_.Log("# index:"+index);
+				_.Log("# isLeftOrTop:"+isLeftOrTop);
+				_.Log("# cellOffset:"+cellOffset);
+				if (!isLeftOrTop) {
+					// Vertically the threshold is half a cell, and below it nothing springs back.
+					if (remainder > cellOffset/2) {
+						Next();
+						_.Log("!!!Next");
+					}
+				}
+				else{
+					if (remainder <= cellOffset/2) {
+						Prev();
+						_.Log("!!!Prev");
+					}
+				}
+			}
+	}
+
+	public void OnDrag(Vector2 delta) {
+	}
+	public void Next() {
+		Start();
+		index ++;
+		if (index >= Num - 1) {
+			index = Num-1;
+		}
+	}
+	public void Prev() {
+		Start();
+		index --;
+		if (index <= 0) {
+			index = 0;
+		}
+	}
+
+	/// <summary>
+	/// Lets the jump to the last cell be run from the component's context menu in the Inspector.
+	/// </summary>
+	[ContextMenu("To End")]
+	void ToEnd() {
+		To (Num-1);
+	}
+	/// <summary>
+	/// Tos the specified i.
+	/// </summary>
+	/// <param name="i">The index.</param>
+	public void To(int i) {
+		Start();
+		index = i;
+		if (index >= Num - 1) {
+			index = Num-1;
+		}
+		else if (index <= 0) {
+			index = 0;
+		}
+		// With fewer cells than fit on screen, the list is neither moved nor reported.
+		if(Num<NumInScreen) {
+			return;
+		}
+		else if (index>Num-NumInScreen){
+			index = Num-NumInScreen;
+		}
+		if (OnMoveFinish != null){
+			OnMoveFinish(index, Num);
+		}
+		if (IsLandscape) {
+			nowPosition = new Vector3(-index* cellOffset+offset, initPosition.y, initPosition.z);
+		}
+		else {
+			nowPosition = new Vector3(initPosition.x, index* cellOffset+offset, initPosition.z);
+		}
+		moveTo ();
+	}
+	private void moveTo() {
+		_.Log("^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^index:"+index);
+		_.Log("^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^nowPosition:"+nowPosition);
+		Vector3 nowp = transform.localPosition;
+		// Moving the transform shifts the clip area with it, so clipOffset is moved back by the
+		// same amount to keep the visible window in place.
+		transform.localPosition = nowPosition;
+		Vector3 move = nowPosition - nowp;
+		Vector2 clipOffset = up.clipOffset;
+		clipOffset.x-=move.x;
+		clipOffset.y-=move.y;
+		up.clipOffset = clipOffset;
+			if (IsLandscape) {
+				uv.MoveRelative(new Vector3(0, 1, 0));
+			}
+			else {
+				uv.MoveRelative(new Vector3(1, 0, 0));
+			}
+	}
+}

@@ -1,0 +1,117 @@
+using UnityEngine;
+using System.Collections;
+using System;
+using DalteRex;
+
+/// <summary>
+/// Detail row for a shop item, with separate coin and premium-currency pay buttons.
+/// </summary>
+public class ShopDetailItemViewModel : BaseViewModel {
+	public GameObject PropName;
+	public GameObject Prop1;
+	public GameObject Prop2;
+	public GameObject Prop3;
+	public GameObject Diff1;
+	public GameObject Diff2;
+	public GameObject Diff3;
+	public GameObject Arrow1;
+	public GameObject Arrow2;
+	public GameObject Arrow3;
+	public GameObject PropIcon;
+	public GameObject PayCoins;
+	public GameObject PayBucks;
+	
+
+	public void Bind(GameObject item) {
+		gameObject = item;
+		PropName = item.FindChild("PropName");
+		Prop1 = item.FindChild("Prop1");
+		Prop2 = item.FindChild("Prop2");
+		Prop3 = item.FindChild("Prop3");
+		Diff1 = item.FindChild("Diff1");
+		Diff2 = item.FindChild("Diff2");
+		Diff3 = item.FindChild("Diff3");
+		Arrow1 = item.FindChild("Arrow1");
+		Arrow2 = item.FindChild("Arrow2");
+		Arrow3 = item.FindChild("Arrow3");
+		PropIcon = item.FindChild("PropIcon");
+		PayCoins = item.FindChild("Btn_PayCoins");
+		PayBucks = item.FindChild("Btn_PayBucks");
+		// The price labels are declared further down but must be bound here, since
+		// ViewHelper.SelectCurrencyButton writes to them.
+		PayBucksText = item.FindChild("PayBucksText");
+		PayCoinsText = item.FindChild("PayCoinsText");
+	}
+
+	#region
+	public UnityEngine.GameObject PayBucksText;
+	public UnityEngine.GameObject PayCoinsText;
+	#endregion
+
+	#region Data
+	public static string Key_Item_Data = "Key_ShopDetail";
+	GameObject wrapper;
+	bool canBuy = true;
+	#endregion
+
+	/// <summary>
+	/// Compares exact runtime types, so subclasses of these types are not counted.
+	/// </summary>
+	void recordDataTrack(IAttritorType p1) {
+		if(p1.GetType() == typeof(BaitLureType)) {
+			// Lure purchases are tagged "shop" only when the current holder is the shop detail
+			// page; every other page counts as "recommend".
+			if(DMApp.GetCurrentUIHolder().Uri == App.SHOP_DETAIL_URI)
+				DataTrack.LureBuy ("shop");
+			else
+				DataTrack.LureBuy ("recommend");
+		}
+		
+		if(p1.GetType() == typeof(RodType)
+		   ||p1.GetType() == typeof(FloatType)
+		   ||p1.GetType() == typeof(ReelType)
+		   ||p1.GetType() == typeof(HookType)) {
+			DataTrack.DurPropBuyRepair ("buy");
+		}
+	}
+
+	/// <summary>
+	/// Sums local positions up the hierarchy to approximate the icon's position in the shared
+	/// parent space the tween uses.
+	/// </summary>
+	void playBuyAnim(GameObject item, IAttritorType p) {
+		var wrap = wrapper.FindChild("UIWrap");
+		var target = GameObject.FindGameObjectWithTag(App.TAG_UI_TACKLE);
+		// Requires wrapper to be assigned beforehand, otherwise this throws.
+		var from = wrapper.transform.localPosition + item.transform.localPosition + PropIcon.transform.localPosition;
+		
+		if(wrap != null)
+			from = from + wrap.transform.localPosition;
+		
+		// Target position adds the local positions of the tackle icon, its parent and its
+		// grandparent, so the tagged object must sit exactly two levels below that shared space.
+		if(target != null)
+			BuyTackleTween.Begin(from, target.transform.localPosition + target.parent().transform.localPosition + target.parent().parent().transform.localPosition, p.PropID);
+	}
+
+	/// <summary>
+	/// 刷新数据.
+	/// </summary>
+	public void Refresh(GameObject item) {
+	}
+}
+
+
+public static class AttritorType {
+	public static System.Collections.IList DirectGetAllWithoutDefault(Type type) {
+		// Builds AttritorType<type> at runtime because the element type is only known as a Type
+		// value.
+		var t0 = typeof(AttritorType<>);
+		var p0 = new Type[]{type};
+		var t1 = t0.MakeGenericType(p0);
+		// The returned IList is null if the method result does not implement IList.
+		var m0 = t1.GetMethod("GetAllWithoutDefault",System.Reflection.BindingFlags.Static|System.Reflection.BindingFlags.Public);
+		var list = m0.Invoke(null, null);
+		return list as System.Collections.IList;
+	}
+}

@@ -1,0 +1,77 @@
+using UnityEngine;
+
+public class SmoothFollow : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start()
+	{
+		d = 12.0F;
+		distance = 4.2f;
+	}
+
+	// Update is called once per frame
+	void LateUpdate()
+	{
+		if (!target) return;
+
+		var middleY = target.position.y;
+		if (middleY > 4f)
+		{
+			factor = 1.0f;
+		}
+		else if (middleY < 3.4f)
+		{
+			factor = 0.0f;
+		}
+		else
+		{
+			factor = (middleY - 3.4f) / 0.6f;
+		}
+
+
+		if (targetFactor > 4f)
+		{
+			targetFactor = 1.0f;
+		}
+		else if (targetFactor < 0f)
+		{
+			targetFactor = 0.0f;
+		}
+		else
+		{
+			targetFactor = middleY / 3.5f;
+		}
+
+
+		var _d = Mathf.LerpAngle(d, -5, Mathf.Pow(factor, 1));
+		var _eul = Mathf.LerpAngle(0, -30, Mathf.Pow(factor, 1));
+
+
+		var teul = Mathf.LerpAngle(-10f, -30f, targetFactor);
+		var tz = Mathf.LerpAngle(-20f, -50f, targetFactor);
+		var tx = Mathf.LerpAngle(-90f, -105f, targetFactor);
+		var tp = Mathf.Lerp(0f, -2f, targetFactor * targetFactor);
+
+
+		target.position = new Vector3(target.position.x, target.position.y, tp);
+
+		target.eulerAngles = new Vector3(tz, teul, tx);
+
+
+		var dis = Mathf.Lerp(-5.2f, -4f, factor);
+		transform.eulerAngles = new Vector3(_d, transform.eulerAngles.y, _eul);
+
+		transform.position = new Vector3(transform.position.x, transform.position.y, dis);
+
+	}
+
+
+	public float distance = 4.2f;
+	public Transform target;
+	private float d;
+	private float ref_t;
+	private float factor;
+	private float targetFactor;
+
+}

@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+
+namespace UniRx
+{
+    public interface IScheduler
+    {
+        DateTimeOffset Now { get; }
+
+        IDisposable Schedule(Action action);
+
+        /// <summary>
+        /// The due time is a relative TimeSpan, unlike the absolute value of Now.
+        /// </summary>
+        IDisposable Schedule(TimeSpan dueTime, Action action);
+    }
+
+    public interface IProgress<T>
+    {
+        void Report(T value);
+    }
+
+    public interface ICancelable : IDisposable
+    {
+        bool IsDisposed { get; }
+    }
+
+    /// <summary>
+    /// Covariant in T, so an observable of a derived type can serve where a base-type observable is
+    /// expected.
+    /// </summary>
+    public interface IObservable<out T>
+    {
+        IDisposable Subscribe(IObserver<T> observer);
+    }
+
+    public interface IConnectableObservable<T> : IObservable<T>
+    {
+        IDisposable Connect();
+    }
+
+    /// <summary>
+    /// Contravariant in T, so an observer of a base type can accept values of a derived type.
+    /// </summary>
+    public interface IObserver<in T>
+    {
+        void OnCompleted();
+        void OnError(Exception error);
+        void OnNext(T value);
+    }
+
+    public interface IEventPattern<TSender, TEventArgs>
+    {
+        TSender Sender { get; }
+        TEventArgs EventArgs { get; }
+    }
+
+    public enum CountChangedStatus
+    {
+        Increment,
+        Decrement,
+        Empty,
+        Max
+    }
+
+    public enum NotificationKind
+    {
+        OnNext,
+        OnError,
+        OnCompleted
+    }
+
+    // Custom comparer can implements this
+    public interface IStructuralComparable
+    {
+        int CompareTo(object other, System.Collections.IComparer comparer);
+    }
+
+    internal interface ITuple
+    {
+        // for avoid (Generated)Tuple<T1>...
+        string ToString();
+    }
+}
