@@ -1,4 +1,3 @@
-using _ = UtilsLib._;
 using ActiveStore;
 using System;
 using System.Collections.Generic;

@@ -15,6 +15,7 @@ public enum SKU_ID
     coins19_99 = 14,
     coins49_99 = 15,
     coins99_99 = 16,
+    bucks099 = 21,
 }
 
 

@@ -19,4 +19,16 @@ namespace ActiveStore
 		void Delete();
 
 	}
+
+    public interface IASModel
+    {
+        long ID { get; set; }
+
+        void Save();
+
+        void Delete();
+
+        void Update();
+
+    }
 }

@@ -215,7 +215,7 @@ namespace DalteRex{
 		}
 		
 
-		public object GetData(string key, object defaultValue) {
+		public object GetData(string key, object defaultValue = null) {
 			object d;
 			
 			// defaultValue is returned only for a missing key. A key stored with null returns

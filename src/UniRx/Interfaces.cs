@@ -25,28 +25,9 @@ namespace UniRx
         bool IsDisposed { get; }
     }
 
-    /// <summary>
-    /// Covariant in T, so an observable of a derived type can serve where a base-type observable is
-    /// expected.
-    /// </summary>
-    public interface IObservable<out T>
-    {
-        IDisposable Subscribe(IObserver<T> observer);
-    }
-
     public interface IConnectableObservable<T> : IObservable<T>
     {
         IDisposable Connect();
-    }
-
-    /// <summary>
-    /// Contravariant in T, so an observer of a base type can accept values of a derived type.
-    /// </summary>
-    public interface IObserver<in T>
-    {
-        void OnCompleted();
-        void OnError(Exception error);
-        void OnNext(T value);
     }
 
     public interface IEventPattern<TSender, TEventArgs>
