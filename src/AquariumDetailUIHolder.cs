@@ -269,7 +269,7 @@ public class AquariumDetailUIHolder : DalteRex.BaseUIHolder
 				return;
 			}
 			// aquarium
-			Player.CurrentPlayer().FeedFish(aquarium);
+			Player.CurrentPlayer().FeedFish(aquarium, true);
 			this.handleMax();
 			// achievement
 			Achievement.Delicious();

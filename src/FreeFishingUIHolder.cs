@@ -582,6 +582,7 @@ public class FreeFishingUIHolder : BaseUIHolder
         // The function list is drawn one layer above the lobby panel so that it is not covered by
         // it.
         ListView.UIPanel().depth = gameObject.UIPanel().depth + 1;
+        TopOnStart.Reposition("freeFishing", ListView);
     }
 
     private void handleSwitch(Intent intent)

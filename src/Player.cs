@@ -441,6 +441,44 @@ public class Player : ASModel<Player>
         s.Buy();
     }
 
+    public void Buy(Energy e)
+    {
+        CurrentActionByUseBucksOrCoinsOrEnergy = e.PropID;
+        SpendMoney(e.NumCurrency, e.Currrecy.Equals(App.CURRENCY_BUCKS), null);
+    }
+
+    #endregion
+
+    #region spend
+    public bool IsEnoughBucks(int num)
+    {
+        return Bucks >= num;
+    }
+
+    /// <summary>
+    /// Takes cost in bucks or coins, then calls onPaid. Too little money opens the screen that
+    /// sells that currency and spends nothing.
+    /// </summary>
+    public void SpendMoney(int cost, bool useBucks, EventDelegate.Callback onPaid)
+    {
+        if ((useBucks ? Bucks : Coins) < cost)
+        {
+            new DalteRex.Intent(useBucks ? App.BUY_BUCKS_URI : App.BUY_COINS_URI).OpenMask().DialogTween().Go();
+            return;
+        }
+        if (useBucks)
+        {
+            ChangeBucks(-cost);
+        }
+        else
+        {
+            ChangeCoins(-cost);
+        }
+        if (onPaid != null)
+        {
+            onPaid();
+        }
+    }
     #endregion
 
     /// <summary>

@@ -147,7 +147,7 @@ public partial class TackleInformationUIHolder : BaseUIHolder
 	{
         if (this.attritor.OneOff)
         {
-            Player.CurrentPlayer().SpendMoney(this.attritorType.BuyCost, this.attritorType.BuyCurrency.Equals(App.CURRENCY_BUCKS), callback);   
+            Player.CurrentPlayer().SpendMoney(this.attritorType.NumCurrency, this.attritorType.Currrecy.Equals(App.CURRENCY_BUCKS), callback);   
         }
         else
         {

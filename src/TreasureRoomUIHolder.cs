@@ -71,6 +71,7 @@ public class TreasureRoomUIHolder : BaseUIHolder {
         // One depth above this panel so the list draws on top of the popup background.
         ListView.UIPanel().depth = this.gameObject.UIPanel().depth + 1;
         showCollectedText();
+        TopOnStart.Reposition("treasure", ListView);
         UIWrap.Refresh();
         SoundManager.Instance.PlayMenuPopout();
     }

@@ -49,6 +49,7 @@ public class TrophyUIHolder : BaseUIHolder {
 
     override public void OnOpen(Intent intent) {
         update();
+        TopOnStart.Reposition("trophy", ListView);
         ListView.GetComponent<UIPanel>().depth = this.gameObject.GetComponent<UIPanel>().depth + 1;
         SoundManager.Instance.PlayMenuPopout();
     }

@@ -213,6 +213,12 @@ namespace DalteRex{
 			isNoRecord = true;
 			return this;
 		}
+
+		public Intent ChangeScene(AsyncOperation asyncOperation){
+			isChangeScene = true;
+			this.asyncOperation = asyncOperation;
+			return this;
+		}
 		
 
 		public object GetData(string key, object defaultValue = null) {
@@ -237,6 +243,15 @@ namespace DalteRex{
 			// tween flags were set.
 			if(!CheckLevel.IsAppLevelHigh()){
 				NoTween();
+			}
+
+			// A scene change goes out once the level is loaded, with the new scene's SceneInit.
+			if(isChangeScene){
+				asyncOperation.ToObservable().Subscribe(p => {}, () => {
+					callbackSceneInit();
+					UIDispatcher.Instance.IntentSubject.OnNext(this);
+				});
+				return;
 			}
 
 			// The dispatcher observes this subject on the main thread, so OnIntent may run after

@@ -1,0 +1,17 @@
+/// <summary>
+/// The device's performance level; below High every intent opens without tweens.
+/// </summary>
+public static class CheckLevel
+{
+	public static AppLevel Level = AppLevel.High;
+
+	public static bool IsAppLevelHigh()
+	{
+		return Level == AppLevel.High;
+	}
+
+	public static bool IsAppLevelUltralow()
+	{
+		return Level == AppLevel.Ultralow;
+	}
+}

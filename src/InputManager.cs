@@ -1,0 +1,32 @@
+using UnityEngine;
+
+/// <summary>
+/// Gates the player's fishing input (cast button and reel). Enable turns all of it on or off;
+/// EnableTouch turns off only the touches, so a held reel counts as released.
+/// </summary>
+public class InputManager : Singleton<InputManager>
+{
+	bool inputEnabled;
+	bool touchEnabled = true;
+
+	public bool CanTouch { get { return inputEnabled && touchEnabled; } }
+
+	public void Enable(bool enable)
+	{
+		inputEnabled = enable;
+	}
+
+	public void EnableTouch(bool enable)
+	{
+		touchEnabled = enable;
+	}
+
+	/// <summary>
+	/// A tap at position, off the reel handle: the reel sees a press and a release.
+	/// </summary>
+	public void FakeTouch(Vector2 position)
+	{
+		ReelController.Instance.OnHandlePress(true);
+		ReelController.Instance.OnHandlePress(false);
+	}
+}

@@ -1,0 +1,18 @@
+// Stand-ins for the namespaces that files import (the maker's kit and outside libraries), with what is used from them.
+namespace DalteRex.Kit
+{
+    public static class KitExtensions
+    {
+        public static void Log(this object o) { _.Log(o); }
+    }
+}
+
+namespace DalteRex.core.mvcs { static class Imported { } }
+
+namespace SKUI { static class Imported { } }
+
+namespace MiniJSON { static class Imported { } }
+
+namespace Coffee.UIEffects { static class Imported { } }
+
+namespace UnityEngine.UI { static class Imported { } }
