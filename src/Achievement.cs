@@ -59,12 +59,10 @@ public class Achievement : BaseType<Achievement>
 	}
 
 	/// <summary>
-	/// Called once per catch screen: counts a caught fish, then checks the catch totals (10 to 100).
+	/// Fish caught (10 to 100), counted by FishType.SetCatched.
 	/// </summary>
 	public static void DoD ()
 	{
-		if (FishingData.BaitedThing is FishType)
-			Player.CurrentPlayer ().AddFishingNum ();
 		completeFrom (Player.CurrentPlayer ().FishingNum, new int[] { 10, 30, 50, 70, 100 }, 12);
 	}
 

@@ -116,32 +116,9 @@ public class App : DMApp
 	{
 		DontDestroyOnLoad (gameObject);
 
-		registerModels ();
 		ASRepository.Update ();
-		UpdateFromJson.Read ();
-
-		if (ASModel<Player>.Repository.Count == 0) {
-			setNewPlayer ();
-		}
-
-		EnergyIncrement.Loop ();
-		AchievementTimer.LoopHandleAchievement ();
-		TutorialUIHolder.CheckTutorial ();
 
 		registerUIs ();
-	}
-
-	private void registerModels ()
-	{
-		ASRepository.Register<Player> ();
-	}
-
-	/// <summary>
-	/// A new player gets the free starter tackle, full energy, tanks and the first place.
-	/// </summary>
-	private void setNewPlayer ()
-	{
-		Player player = Player.CurrentPlayer ();
 	}
 
 	private void registerUIs ()

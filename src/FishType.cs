@@ -74,7 +74,7 @@ public class FishType : BaseType<FishType>, ICanBaited
 	public bool GetCanJump () { return CanJump; }
 
 	/// <summary>
-	/// The first catch of a species marks it new for the fish book.
+	/// Counts the catch; the first catch of a species marks it new for the fish book.
 	/// </summary>
 	public void SetCatched ()
 	{
@@ -82,6 +82,7 @@ public class FishType : BaseType<FishType>, ICanBaited
 			IsNew = true;
 		Catched = true;
 		Save ();
+		Player.CurrentPlayer ().AddFishingNum ();
 	}
 	#endregion
 }

@@ -2,6 +2,7 @@ using UnityEngine;
 using System.Collections;
 using System;
 using DalteRex;
+using UniRx;
 
 /// <summary>
 /// Detail row for a shop item, with separate coin and premium-currency pay buttons.
@@ -98,6 +99,59 @@ public class ShopDetailItemViewModel : BaseViewModel {
 	/// 刷新数据.
 	/// </summary>
 	public void Refresh(GameObject item) {
+		Bind(item);
+		wrapper = item.parent().parent();
+		var p = ItemData.Get(item, Key_Item_Data, null) as IAttritorType;
+		item.Show();
+		PropName.UILabel().text = p.Name;
+		PropName.UILabel().color = p.GetGradeColor();
+		PropIcon.UISprite().spriteName = p.PropID;
+		Prop1.UILabel().text = p.GetProp1();
+		Prop2.UILabel().text = p.GetProp2();
+		Prop3.UILabel().text = p.GetProp3();
+		ShowDiff(Arrow1, Diff1, p.IsShowDiff1(), p.GetArrow1Dirct(), p.GetDiff1());
+		ShowDiff(Arrow2, Diff2, p.IsShowDiff2(), p.GetArrow2Dirct(), p.GetDiff2());
+		ShowDiff(Arrow3, Diff3, p.IsShowDiff3(), p.GetArrow3Dirct(), p.GetDiff3());
+		ViewHelper.SelectCurrencyButton(p, PayCoins, PayBucks, PayCoinsText, PayBucksText);
+		UIEventListener.VoidDelegate buy = go => {
+			if(!canBuy)
+				return;
+			canBuy = false;
+			Player.CurrentPlayer().SpendMoney(p.NumCurrency, p.Currrecy.Equals(App.CURRENCY_BUCKS), () => {
+				Player.CurrentPlayer().Buy(p);
+				recordDataTrack(p);
+				playBuyAnim(item, p);
+				SoundManager.Instance.PlayPurchased();
+			});
+			// Re-armed after half a second, so a double tap buys once.
+			Observable.Timer(TimeSpan.FromSeconds(0.5), Scheduler.MainThread).ObserveOnSceneThread().Subscribe(e => canBuy = true);
+		};
+		PayCoins.OnClick(buy);
+		PayBucks.OnClick(buy);
+	}
+
+	/// <summary>
+	/// Arrow up and green for better than the equipped item, down and red for worse, an equals
+	/// sign for the same.
+	/// </summary>
+	public static void ShowDiff(GameObject arrow, GameObject diff, bool show, int dirct, string text) {
+		diff.UILabel().text = text;
+		if(!show) {
+			arrow.Hide();
+			return;
+		}
+		arrow.Show();
+		if(dirct == 0) {
+			arrow.UISprite().spriteName = "_Public_eq";
+			arrow.transform.eulerAngles = Vector3.zero;
+			arrow.UISprite().color = new Color(0, (float)200 / 255, (float)255 / 255);
+			diff.UILabel().color = Color.green;
+		} else {
+			arrow.UISprite().spriteName = "_Public_arrow";
+			arrow.transform.eulerAngles = dirct < 0 ? new Vector3(0, 0, 180) : Vector3.zero;
+			arrow.UISprite().color = dirct < 0 ? Color.red : Color.green;
+			diff.UILabel().color = arrow.UISprite().color;
+		}
 	}
 }
 

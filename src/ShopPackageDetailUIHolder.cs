@@ -5,7 +5,7 @@ using UniRx;
 using DalteRex;
 using System;
 
-public class ShopPackageDetailUIHolder : BaseUIHolder {
+public partial class ShopPackageDetailUIHolder : BaseUIHolder {
 
     [Binding]
     public UILabel PayCoinsText;

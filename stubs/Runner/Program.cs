@@ -8,14 +8,16 @@ namespace Runner
             string saves = "saves";
             for (int i = 0; i < args.Length - 1; i++)
                 if (args[i] == "--saves") saves = args[i + 1];
-            UnityEngine.PlayerPrefs.Folder = saves;
-            System.Console.WriteLine("engine stand-in booted; saves in " + saves);
+            System.IO.Directory.CreateDirectory(saves);
+            // the game's log goes to a file, so stdout holds only what the commands print
+            UnityEngine.Debug.Out = new System.IO.StreamWriter(System.IO.Path.Combine(saves, "log.txt")) { AutoFlush = true };
+            var game = Game.Boot(saves);
+            System.Console.WriteLine("game started; saves in " + saves);
             string line;
-            while ((line = System.Console.ReadLine()) != null)
+            while (!game.Quit && (line = System.Console.ReadLine()) != null)
             {
-                line = line.Trim();
-                if (line == "quit") break;
-                if (line.Length > 0) System.Console.WriteLine("unknown command: " + line);
+                string output = game.Command(line);
+                if (output.Length > 0) System.Console.WriteLine(output);
             }
             UnityEngine.PlayerPrefs.Save();
             return 0;

@@ -1,0 +1,271 @@
+// Stand-in for the Unity player: builds each scene's placeholder objects, runs frames, feeds taps and prints the screen.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using DalteRex;
+using UnityEngine;
+
+namespace Runner
+{
+    public class Game
+    {
+        static readonly Assembly game = typeof(App).Assembly;
+
+        // Scene singletons the code finds by type or through a static Instance set in Awake; those whose class is not in the build are left out.
+        static readonly string[] sceneObjects = { "SoundManager", "EffectManager", "FishLightManager", "CameraFor3DManager", "LoadingManager", "TutorialManager", "StarManager", "FishManager", "TreasureManager" };
+        static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingModuleManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod", "WaterManager" };
+        // Panels that live across scenes, under DontDestroyUIRefs.
+        static readonly string[] persistentPanels = { App.LOADING_URI };
+
+        public bool Quit { get; private set; }
+
+        /// <summary>Starts the game as the player does: the main scene with its objects, then frames until the first screen is up.</summary>
+        public static Game Boot(string savesDir)
+        {
+            PlayerLoop.Reset();
+            ResetStatics();
+            PlayerPrefs.Folder = savesDir;
+            PlayerLoop.BuildScene = BuildScene;
+            Application.LoadLevel("Main");
+            // the screens are known once App has woken, after the first scene's objects
+            BuildPanels();
+            // the first scene's own start; later scenes get theirs from the intent that loads them
+            new GameObject("_SceneInit").AddComponent<SceneInit>();
+            var g = new Game();
+            g.Settle();
+            return g;
+        }
+
+        // A new process starts with fresh statics; the framework's singletons and the loops' flags are reset to stand in for that.
+        static void ResetStatics()
+        {
+            SetStatic(typeof(DMixr), "instance", null);
+            SetStatic(typeof(UIDispatcher), "instance", null);
+            SetStatic(typeof(GameObjectPool), "instance", null);
+            SetStatic(typeof(BuyGoStore), "instance", null);
+            SetStatic(game.GetType("EnergyIncrement"), "looping", false);
+            SetStatic(game.GetType("AchievementTimer"), "looping", false);
+            SetStatic(game.GetType("UpdateFromJson"), "UpdateFromJsonIsOk", false);
+        }
+
+        static void SetStatic(Type t, string field, object value)
+        {
+            var f = t == null ? null : t.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+            if (f != null) f.SetValue(null, value);
+        }
+
+        /// <summary>Builds the placeholder objects of a scene; PlayerLoop calls it on every level load.</summary>
+        public static void BuildScene(string scene)
+        {
+            var cameras = new GameObject("UICameraHolder");
+            for (int i = 1; i <= 5; i++)
+            {
+                var ui = Placeholder("UICamera" + i, cameras);
+                ui.AddComponent<Camera>();
+                ui.AddComponent<UICamera>();
+                ui.AddComponent<TweenPositionForCamera>().enabled = false;
+                ui.AddComponent<TweenScaleForCamera>().enabled = false;
+                var c3d = Placeholder("CameraFor3D" + i, cameras);
+                c3d.AddComponent<Camera>();
+                c3d.AddComponent<UIViewport>();
+            }
+            Placeholder("UICameraAnimation", cameras);
+            Placeholder("UICameraEffect", cameras);
+            Add(cameras, "UICameraHolderManager");
+
+            var root = Placeholder("UIRoot2D", null);
+            root.tag = App.TAG_UI_Parent;
+
+            foreach (var name in sceneObjects) AddObject(name);
+            if (scene == "Fishing")
+                foreach (var name in fishingObjects) AddObject(name);
+
+            if (!GameObject.Find("UnityHandler")) MakePersistent(AddObject("UnityHandler"));
+            if (!GameObject.Find("App")) AddObject("App");
+            else BuildPanels();
+        }
+
+        /// <summary>One placeholder panel per registered screen, named by its uri, in UIRefs (or DontDestroyUIRefs for those kept across scenes).</summary>
+        static void BuildPanels()
+        {
+            var f = typeof(UIDispatcher).GetField("uiHolders", BindingFlags.Instance | BindingFlags.NonPublic);
+            var uris = ((IDictionary<string, BaseUIHolder>)f.GetValue(UIDispatcher.Instance)).Keys.ToList();
+            var root = GameObject.Find("UIRoot2D");
+            var refs = new GameObject("UIRefs");
+            refs.AddComponent<UIRefs>().Refs = uris.Where(u => !persistentPanels.Contains(u)).Select(u => Panel(u, root)).ToArray();
+            refs.AddComponent<GameObjectHideInLobby>().Refs = new GameObject[0];
+            if (!GameObject.Find("DontDestroyUIRefs"))
+            {
+                var keep = new GameObject("DontDestroyUIRefs");
+                MakePersistent(keep);
+                keep.AddComponent<UIRefs>().Refs = uris.Where(u => persistentPanels.Contains(u)).Select(u => Panel(u, keep)).ToArray();
+            }
+        }
+
+        static GameObject Placeholder(string name, GameObject parent)
+        {
+            var go = new GameObject(name);
+            go.isPlaceholder = true;
+            if (parent) go.transform.parent = parent.transform;
+            return go;
+        }
+
+        static GameObject Panel(string uri, GameObject parent)
+        {
+            var go = Placeholder(uri, parent);
+            go.AddComponent<UIPanel>();
+            go.AddComponent<UIPanelPlay>();
+            return go;
+        }
+
+        static GameObject AddObject(string type)
+        {
+            var t = game.GetType(type);
+            if (t == null || !typeof(Component).IsAssignableFrom(t)) return null;
+            var go = Placeholder(type, null);
+            if (type == "EffectManager") go.AddComponent(game.GetType("TweenTransitionForCamera"));
+            if (type == "SoundManager")
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AudioSource)))
+                    Placeholder(f.Name, go).AddComponent<AudioSource>();
+            go.AddComponent(t);
+            return go;
+        }
+
+        static void Add(GameObject go, string type)
+        {
+            var t = game.GetType(type);
+            if (t != null) go.AddComponent(t);
+        }
+
+        static void MakePersistent(GameObject go)
+        {
+            if (go) UnityEngine.Object.DontDestroyOnLoad(go);
+        }
+
+        static List<string> OpenScreens()
+        {
+            var f = typeof(UIDispatcher).GetField("stack", BindingFlags.Instance | BindingFlags.NonPublic);
+            return ((Stack<string>)f.GetValue(UIDispatcher.Instance)).ToList();
+        }
+
+        /// <summary>Runs frames until the screens stop changing (at most ten seconds).</summary>
+        public void Settle()
+        {
+            int idle = 0;
+            for (int i = 0; i < 300 && idle < 10; i++)
+            {
+                PlayerLoop.Frame();
+                idle = UIDispatcher.Instance.IsBeingProcessed ? 0 : idle + 1;
+            }
+        }
+
+        /// <summary>Runs one command line and returns what it prints.</summary>
+        public string Command(string line)
+        {
+            var parts = line.Trim().Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length == 0) return "";
+            try
+            {
+                switch (parts[0])
+                {
+                    case "tap": return Send(parts, "OnClick", null, true);
+                    case "press": return Send(parts, "OnPress", true, false);
+                    case "release": return Send(parts, "OnPress", false, true);
+                    case "drag":
+                        if (parts.Length != 4) return "usage: drag PATH DX DY";
+                        return Send(parts, "OnDrag", new Vector2(Num(parts[2]), Num(parts[3])), false);
+                    case "wait":
+                        if (parts.Length != 2) return "usage: wait SECONDS";
+                        PlayerLoop.Seconds(Num(parts[1]));
+                        return "";
+                    case "screen": return Screen();
+                    case "quit":
+                        Quit = true;
+                        PlayerPrefs.Save();
+                        return "";
+                    default: return "unknown command: " + parts[0];
+                }
+            }
+            catch (FormatException)
+            {
+                return "not a number in: " + line;
+            }
+        }
+
+        static float Num(string s)
+        {
+            return float.Parse(s, CultureInfo.InvariantCulture);
+        }
+
+        string Send(string[] parts, string message, object arg, bool settle)
+        {
+            if (parts.Length < 2) return "usage: " + parts[0] + " PATH";
+            var go = Find(parts[1]);
+            if (go == null) return "no active object at " + parts[1];
+            if (arg == null) go.SendMessage(message, SendMessageOptions.DontRequireReceiver);
+            else go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+            if (settle) Settle();
+            else PlayerLoop.Frame();
+            return "";
+        }
+
+        /// <summary>An active object named by its panel and the path below it, e.g. buyCoins/1d99.</summary>
+        public static GameObject Find(string path)
+        {
+            int slash = path.IndexOf('/');
+            var panel = GameObject.Find(slash < 0 ? path : path.Substring(0, slash));
+            if (!panel) return null;
+            if (slash < 0) return panel;
+            var t = panel.transform.FindExisting(path.Substring(slash + 1));
+            return t && t.gameObject.activeInHierarchy ? t.gameObject : null;
+        }
+
+        /// <summary>The scene, the open screens (top first) and, on each, every active label, sprite and button.</summary>
+        public string Screen()
+        {
+            var sb = new StringBuilder();
+            sb.Append("scene: ").Append(Application.loadedLevelName).Append('\n');
+            var open = OpenScreens();
+            sb.Append("screens: ").Append(string.Join(" > ", open)).Append('\n');
+            foreach (var uri in open)
+            {
+                var go = UIDispatcher.Instance.GetUIHolder(uri).gameObject;
+                if (go && go.activeSelf) Describe(go.transform, uri, sb);
+            }
+            return sb.ToString().TrimEnd('\n');
+        }
+
+        // Non-creating lookups: a placeholder would make a blank component for GetComponent.
+        static void Describe(Transform panel, string uri, StringBuilder sb)
+        {
+            var seen = new List<GameObject>();
+            var all = panel.GetComponentsInChildren<Component>();
+            foreach (var c in all)
+                if (!seen.Contains(c.gameObject)) seen.Add(c.gameObject);
+            foreach (var go in seen)
+            {
+                var items = new List<string>();
+                foreach (var c in all.Where(c => c.gameObject == go))
+                {
+                    var label = c as UILabel;
+                    var sprite = c as UISprite;
+                    var button = c as UIEventListener;
+                    if (label && !string.IsNullOrEmpty(label.text)) items.Add("\"" + label.text + "\"");
+                    if (sprite && !string.IsNullOrEmpty(sprite.spriteName)) items.Add("[" + sprite.spriteName + "]");
+                    if (button && (button.onClick != null || button.onPress != null)) items.Add("(button)");
+                }
+                if (items.Count > 0) sb.Append("  ").Append(PathOf(go.transform, panel, uri)).Append(' ').Append(string.Join(" ", items)).Append('\n');
+            }
+        }
+
+        static string PathOf(Transform t, Transform panel, string uri)
+        {
+            return t == panel ? uri : PathOf(t.parent, panel, uri) + "/" + t.name;
+        }
+    }
+}
