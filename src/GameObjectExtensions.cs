@@ -99,6 +99,11 @@ public static class GameObjectExtensions
 		global::UIEventListener.Get(go).onClick = onClick;
 	}
 
+	public static void Set(this GameObject go, string key, object value)
+	{
+		ItemData.Set(go, key, value);
+	}
+
 	/// <summary>
 	/// "main" gives "Main"; the rest is kept as it is.
 	/// </summary>

@@ -30,6 +30,8 @@ namespace Runner
             PlayerLoop.Reset();
             ResetStatics();
             PlayerPrefs.Folder = savesDir;
+            // the one prefab script that nothing looks up: the buy bar's
+            Add((GameObject)Resources.Load(App.Buy_Path), "BuyManager");
             PlayerLoop.BuildScene = BuildScene;
             Application.LoadLevel("Main");
             // the screens are known once App has woken, after the first scene's objects
@@ -117,10 +119,30 @@ namespace Runner
 
         static GameObject Panel(string uri, GameObject parent)
         {
+            // saved inactive, so its scripts start when it is first shown
             var go = Placeholder(uri, parent);
+            go.SetActive(false);
             go.AddComponent<UIPanel>();
             go.AddComponent<UIPanelPlay>();
+            // a list's items are in its prefab: a few blank ones under each bound wrap, in the screen's ListView
+            var holder = UIDispatcher.Instance.GetUIHolder(uri).GetType();
+            var fields = holder.GetFields().Where(f => f.IsDefined(typeof(Binding), true)).ToList();
+            bool listView = fields.Any(f => BoundName(f) == "ListView");
+            foreach (var f in fields.Where(f => f.FieldType == typeof(UIWrapContent)))
+            {
+                var wrap = go.transform.Find((listView ? "ListView/" : "") + BoundName(f)).gameObject;
+                wrap.AddComponent<UIWrapContent>();
+                for (int i = 0; i < WrapItems; i++) Placeholder(i.ToString(), wrap);
+            }
             return go;
+        }
+
+        const int WrapItems = 5;
+
+        static string BoundName(FieldInfo f)
+        {
+            var b = (Binding)Attribute.GetCustomAttribute(f, typeof(Binding));
+            return string.IsNullOrEmpty(b.Name) ? f.Name : b.Name;
         }
 
         static GameObject AddObject(string type)
@@ -153,14 +175,15 @@ namespace Runner
             return ((Stack<string>)f.GetValue(UIDispatcher.Instance)).ToList();
         }
 
-        /// <summary>Runs frames until the screens stop changing (at most ten seconds).</summary>
+        /// <summary>Runs frames until the screens stop changing and no level is loading (at most ten seconds).</summary>
         public void Settle()
         {
             int idle = 0;
             for (int i = 0; i < 300 && idle < 10; i++)
             {
                 PlayerLoop.Frame();
-                idle = UIDispatcher.Instance.IsBeingProcessed ? 0 : idle + 1;
+                bool busy = UIDispatcher.Instance.IsBeingProcessed || UIDispatcher.Instance.CurrentUri == App.LOADING_URI;
+                idle = busy ? 0 : idle + 1;
             }
         }
 
