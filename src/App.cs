@@ -10,48 +10,48 @@ using DalteRex;
 public class App : DMApp
 {
 	#region uri (a screen's uri is its panel's name)
-	public const string AQUARIUM_URI = "aquarium";
-	public const string AQUARIUM_DETAIL_URI = "aquariumDetail";
-	public const string AQUARIUM_SELL_URI = "aquariumSell";
-	public const string AQUARIUM_EXPAND_URI = "aquariumExpand";
-	public const string BUY_BUCKS_URI = "buyBucks";
-	public const string BUY_COINS_URI = "buyCoins";
-	public const string BUY_ENERGY_URI = "buyEnergy";
-	public const string BUY_XP_URI = "buyXP";
-	public const string CHALLENGING_FISHING_SPOT_URI = "challengingFishingSpot";
-	public const string CREDITS_URI = "credits";
-	public const string DAILY_BONUS_URI = "dailyBonus";
-	public const string ENERGY_CHECK_URI = "energyCheck";
-	public const string FISHING_SPOT_URI = "fishingSpot";
-	public const string FISHING_URI = "fishing";
-	public const string FISH_DETAIL_URI = "fishDetail";
-	public const string FISH_INFO_URI = "fishInfo";
-	public const string FISH_PEDIA_URI = "fishPedia";
-	public const string FREE_COINS_GIFT_URI = "freeCoinsGift";
-	public const string FREE_FISHING_URI = "freeFishing";
-	public const string LIMITED_TIME_URI = "limitedTime";
-	public const string LOADING_URI = "loading";
-	public const string MENU_URI = "menu";
-	public const string MISSION_URI = "mission";
-	public const string MISSION_DETAIL_URI = "missionDetail";
-	public const string MISSION_FAILED_URI = "missionFailed";
-	public const string MISSION_COMPLETED = "missionCompleted";
-	public const string OPTIONS_URI = "options";
-	public const string PAUSED_URI = "paused";
-	public const string RATE_US_URI = "rateUs";
-	public const string SHOP_URI = "shop";
-	public const string SHOP_DETAIL_URI = "shopDetail";
-	public const string SHOP_DETAIL_OF_PACKAGE_URI = "shopDetailOfPackage";
-	public const string SHOP_DETAIL_OF_SPECIAL_URI = "shopDetailOfSpecial";
-	public const string SHOP_PACKAGE_DETAIL_URI = "shopPackageDetail";
-	public const string TACKLE_URI = "tackle";
-	public const string TACKLE_DETAIL_URI = "tackleDetail";
-	public const string TACKLE_CHECK_URI = "tackleCheck";
-	public const string TACKLE_INFORMATION_URI = "tackleInformation";
-	public const string TACKLE_SELL_URI = "tackleSell";
-	public const string TREASURE_ROOM_URI = "treasure";
-	public const string TROPHY_URI = "trophy";
-	public const string TUTORIAL_URI = "tutorial";
+	public const string AQUARIUM_URI = "Aquarium";
+	public const string AQUARIUM_DETAIL_URI = "AquariumDetail";
+	public const string AQUARIUM_SELL_URI = "AquariumSell";
+	public const string AQUARIUM_EXPAND_URI = "AquariumExpand";
+	public const string BUY_BUCKS_URI = "BuyBucks";
+	public const string BUY_COINS_URI = "BuyCoins";
+	public const string BUY_ENERGY_URI = "BuyEnergy";
+	public const string BUY_XP_URI = "BuyXP";
+	public const string CHALLENGING_FISHING_SPOT_URI = "ChallengingFishingSpot";
+	public const string CREDITS_URI = "Credits";
+	public const string DAILY_BONUS_URI = "DailyBonus";
+	public const string ENERGY_CHECK_URI = "EnergyCheck";
+	public const string FISHING_SPOT_URI = "FishingSpot";
+	public const string FISHING_URI = "Fishing";
+	public const string FISH_DETAIL_URI = "FishDetail";
+	public const string FISH_INFO_URI = "FishInfo";
+	public const string FISH_PEDIA_URI = "FishPedia";
+	public const string FREE_COINS_GIFT_URI = "FreeCoinsGift";
+	public const string FREE_FISHING_URI = "FreeFishing";
+	public const string LIMITED_TIME_URI = "LimitedTime";
+	public const string LOADING_URI = "Loading";
+	public const string MENU_URI = "Menu";
+	public const string MISSION_URI = "Mission";
+	public const string MISSION_DETAIL_URI = "MissionDetail";
+	public const string MISSION_FAILED_URI = "MissionFailed";
+	public const string MISSION_COMPLETED = "MissionCompleted";
+	public const string OPTIONS_URI = "Options";
+	public const string PAUSED_URI = "Paused";
+	public const string RATE_US_URI = "RateUs";
+	public const string SHOP_URI = "Shop";
+	public const string SHOP_DETAIL_URI = "ShopDetail";
+	public const string SHOP_DETAIL_OF_PACKAGE_URI = "ShopDetailOfPackage";
+	public const string SHOP_DETAIL_OF_SPECIAL_URI = "ShopDetailOfSpecial";
+	public const string SHOP_PACKAGE_DETAIL_URI = "ShopPackageDetail";
+	public const string TACKLE_URI = "Tackle";
+	public const string TACKLE_DETAIL_URI = "TackleDetail";
+	public const string TACKLE_CHECK_URI = "TackleCheck";
+	public const string TACKLE_INFORMATION_URI = "TackleInformation";
+	public const string TACKLE_SELL_URI = "TackleSell";
+	public const string TREASURE_ROOM_URI = "TreasureRoom";
+	public const string TROPHY_URI = "Trophy";
+	public const string TUTORIAL_URI = "Tutorial";
 	#endregion
 
 	#region layers
@@ -116,13 +116,92 @@ public class App : DMApp
 	{
 		DontDestroyOnLoad (gameObject);
 
+		registerModels ();
 		ASRepository.Update ();
+		UpdateFromJson.Read ();
+
+		if (ASModel<Player>.Repository.Count == 0) {
+			setNewPlayer ();
+		}
+
+		EnergyIncrement.Loop ();
+		AchievementTimer.LoopHandleAchievement ();
+		TutorialUIHolder.CheckTutorial ();
 
 		registerUIs ();
 	}
 
+	private void registerModels ()
+	{
+		ASRepository.Register<Player> ();
+		ASRepository.Register<Options> ();
+		ASRepository.Register<Achievement> ();
+		ASRepository.Register<FishType> ();
+		ASRepository.Register<Place> ();
+		ASRepository.Register<Mission> ();
+		ASRepository.Register<PlayerXP> ();
+		ASRepository.Register<Aquarium> ();
+		ASRepository.Register<Treasure> ();
+		ASRepository.Register<TreasureAward> ();
+		ASRepository.Register<RodType> ();
+		ASRepository.Register<ReelType> ();
+		ASRepository.Register<LineType> ();
+		ASRepository.Register<FloatType> ();
+		ASRepository.Register<HookType> ();
+		ASRepository.Register<BaitLureType> ();
+		ASRepository.Register<Rod> ();
+		ASRepository.Register<Reel> ();
+		ASRepository.Register<Line> ();
+		ASRepository.Register<Float> ();
+		ASRepository.Register<Hook> ();
+		ASRepository.Register<BaitLure> ();
+		ASRepository.Register<PackageType> ();
+		ASRepository.Register<Special> ();
+		ASRepository.Register<TankType> ();
+		ASRepository.Register<XPPackType> ();
+		ASRepository.Register<Energy> ();
+	}
+
+	/// <summary>
+	/// A new player gets the six free starter items, full energy, tanks and the first place.
+	/// </summary>
+	private void setNewPlayer ()
+	{
+		Player player = Player.CurrentPlayer ();
+		player.SetDefault (PropType<RodType>.FindByPropID ("Rod_1"));
+		player.SetDefault (PropType<ReelType>.FindByPropID ("Reel_1"));
+		player.SetDefault (PropType<LineType>.FindByPropID ("Line_1"));
+		player.SetDefault (PropType<FloatType>.FindByPropID ("Float_9"));
+		player.SetDefault (PropType<HookType>.FindByPropID ("Hook_1"));
+		player.SetDefault (PropType<BaitLureType>.FindByPropID ("BaitLure_2"));
+		player.AddEnergyLimit (10);
+		player.AddEnergy (10);
+		player.BuyAquariumFromJson (2);
+		player.SetCurrent (ASModel<Place>.GetAll ().OrderBy (e => e.Order).First ());
+	}
+
 	private void registerUIs ()
 	{
+		DMixr.Instance.RegisterUI<FreeFishingUIHolder> (FREE_FISHING_URI);
+		DMixr.Instance.RegisterUI<FishingSpotUIHolder> (FISHING_SPOT_URI);
+		DMixr.Instance.RegisterUI<ChallengingFishingSpotUIHolder> (CHALLENGING_FISHING_SPOT_URI);
+		DMixr.Instance.RegisterUI<FishingUIHolder> (FISHING_URI);
+		DMixr.Instance.RegisterUI<FishInfoUIHolder> (FISH_INFO_URI);
+		DMixr.Instance.RegisterUI<AquariumDetailUIHolder> (AQUARIUM_DETAIL_URI);
+		DMixr.Instance.RegisterUI<AquariumSellUIHolder> (AQUARIUM_SELL_URI);
+		DMixr.Instance.RegisterUI<BuyAquariumUIHolder> (AQUARIUM_EXPAND_URI);
+		DMixr.Instance.RegisterUI<BuyBucksUIHolder> (BUY_BUCKS_URI);
+		DMixr.Instance.RegisterUI<BuyCoinsUIHolder> (BUY_COINS_URI);
+		DMixr.Instance.RegisterUI<BuyEnergyUIHolder> (BUY_ENERGY_URI);
+		DMixr.Instance.RegisterUI<BuyXPUIHolder> (BUY_XP_URI);
+		DMixr.Instance.RegisterUI<TackleCheckUIHolder> (TACKLE_CHECK_URI);
+		DMixr.Instance.RegisterUI<TackleInformationUIHolder> (TACKLE_INFORMATION_URI);
+		DMixr.Instance.RegisterUI<TackleSellUIHolder> (TACKLE_SELL_URI);
+		DMixr.Instance.RegisterUI<ShopPackageDetailUIHolder> (SHOP_PACKAGE_DETAIL_URI);
+		DMixr.Instance.RegisterUI<TreasureRoomUIHolder> (TREASURE_ROOM_URI);
+		DMixr.Instance.RegisterUI<TrophyUIHolder> (TROPHY_URI);
+		DMixr.Instance.RegisterUI<TutorialUIHolder> (TUTORIAL_URI);
+		DMixr.Instance.RegisterUI<CreditsUIHolder> (CREDITS_URI);
 		DMixr.Instance.RegisterUI<LoadingUIHolder> (LOADING_URI);
 	}
 

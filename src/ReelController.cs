@@ -50,7 +50,7 @@ public class ReelController : Singleton<ReelController>
 		if (radius < 1f) {
 			radius = Default_Radius;
 		}
-		handleAngle = (float)(Math.Atan2(p.y, p.x) * 180 / Math.PI);
+		setHandle((float)(Math.Atan2(p.y, p.x) * 180 / Math.PI));
 		handle.UIEventListener().onPress = (go, isPressed) => OnHandlePress(isPressed);
 		handle.UIEventListener().onDrag = (go, delta) => onHandleDrag(delta);
 	}

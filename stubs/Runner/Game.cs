@@ -1,9 +1,7 @@
 // Stand-in for the Unity player: builds each scene's placeholder objects, runs frames, feeds taps and prints the screen.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
@@ -21,6 +19,13 @@ namespace Runner
         static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingModuleManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod", "WaterManager" };
         // Panels that live across scenes, under DontDestroyUIRefs.
         static readonly string[] persistentPanels = { App.LOADING_URI };
+        // Panels under a UI root of their own, and objects of the panels' prefabs that the code finds by tag.
+        static readonly Dictionary<string, string> ownRoots = new Dictionary<string, string> { { App.SHOP_DETAIL_URI, "UIRoot2D_Shop" }, { App.TACKLE_DETAIL_URI, "UIRoot2D_Tackle" } };
+        static readonly Dictionary<string, string> tagged = new Dictionary<string, string>
+        {
+            { App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture", App.TAG_TUT_FishingSpot_SpotPicture },
+            { App.FISHING_URI + "/CastButton", App.TAG_TUT_Fishing_CastButton },
+        };
 
         public bool Quit { get; private set; }
 
@@ -30,8 +35,11 @@ namespace Runner
             PlayerLoop.Reset();
             ResetStatics();
             PlayerPrefs.Folder = savesDir;
-            // the one prefab script that nothing looks up: the buy bar's
-            Add((GameObject)Resources.Load(App.Buy_Path), "BuyManager");
+            // what prefabs hold that nothing looks up: the buy bar's script, the shop and tackle buttons' tags
+            ((GameObject)Resources.Load(App.Buy_Path)).AddComponent<BuyManager>();
+            var shopAndTackle = ((GameObject)Resources.Load(App.ShopAndTackle_Path)).transform;
+            shopAndTackle.Find("Btn_Shop").gameObject.tag = App.TAG_UI_SHOP;
+            shopAndTackle.Find("Btn_Tackle").gameObject.tag = App.TAG_UI_TACKLE;
             PlayerLoop.BuildScene = BuildScene;
             Application.LoadLevel("Main");
             // the screens are known once App has woken, after the first scene's objects
@@ -43,22 +51,23 @@ namespace Runner
             return g;
         }
 
-        // A new process starts with fresh statics; the framework's singletons and the loops' flags are reset to stand in for that.
+        // A new process starts with fresh statics; the singletons, the loops' flags and the tutorial's step are reset to stand in for that.
         static void ResetStatics()
         {
             SetStatic(typeof(DMixr), "instance", null);
             SetStatic(typeof(UIDispatcher), "instance", null);
             SetStatic(typeof(GameObjectPool), "instance", null);
             SetStatic(typeof(BuyGoStore), "instance", null);
-            SetStatic(game.GetType("EnergyIncrement"), "looping", false);
-            SetStatic(game.GetType("AchievementTimer"), "looping", false);
-            SetStatic(game.GetType("UpdateFromJson"), "UpdateFromJsonIsOk", false);
+            SetStatic(typeof(EnergyIncrement), "looping", false);
+            SetStatic(typeof(AchievementTimer), "looping", false);
+            SetStatic(typeof(LimitedTimeOffer), "looping", false);
+            SetStatic(typeof(UpdateFromJson), "UpdateFromJsonIsOk", false);
+            TutorialUIHolder.Tutorial_State = TutorialState.Main;
         }
 
         static void SetStatic(Type t, string field, object value)
         {
-            var f = t == null ? null : t.GetField(field, BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
-            if (f != null) f.SetValue(null, value);
+            t.GetField(field, BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, value);
         }
 
         /// <summary>Builds the placeholder objects of a scene; PlayerLoop calls it on every level load.</summary>
@@ -78,7 +87,7 @@ namespace Runner
             }
             Placeholder("UICameraAnimation", cameras);
             Placeholder("UICameraEffect", cameras);
-            Add(cameras, "UICameraHolderManager");
+            cameras.AddComponent<UICameraHolderManager>();
 
             var root = Placeholder("UIRoot2D", null);
             root.tag = App.TAG_UI_Parent;
@@ -95,11 +104,10 @@ namespace Runner
         /// <summary>One placeholder panel per registered screen, named by its uri, in UIRefs (or DontDestroyUIRefs for those kept across scenes).</summary>
         static void BuildPanels()
         {
-            var f = typeof(UIDispatcher).GetField("uiHolders", BindingFlags.Instance | BindingFlags.NonPublic);
-            var uris = ((IDictionary<string, BaseUIHolder>)f.GetValue(UIDispatcher.Instance)).Keys.ToList();
+            var uris = RegisteredUris();
             var root = GameObject.Find("UIRoot2D");
             var refs = new GameObject("UIRefs");
-            refs.AddComponent<UIRefs>().Refs = uris.Where(u => !persistentPanels.Contains(u)).Select(u => Panel(u, root)).ToArray();
+            refs.AddComponent<UIRefs>().Refs = uris.Where(u => !persistentPanels.Contains(u)).Select(u => Panel(u, ownRoots.ContainsKey(u) ? Root(ownRoots[u]) : root)).ToArray();
             refs.AddComponent<GameObjectHideInLobby>().Refs = new GameObject[0];
             if (!GameObject.Find("DontDestroyUIRefs"))
             {
@@ -107,6 +115,18 @@ namespace Runner
                 MakePersistent(keep);
                 keep.AddComponent<UIRefs>().Refs = uris.Where(u => persistentPanels.Contains(u)).Select(u => Panel(u, keep)).ToArray();
             }
+            foreach (var t in tagged)
+            {
+                var parts = t.Key.Split(new[] { '/' }, 2);
+                var panel = refs.GetComponent<UIRefs>().Refs.FirstOrDefault(g => g.name == parts[0]);
+                if (panel) panel.transform.Find(parts[1]).gameObject.tag = t.Value;
+            }
+        }
+
+        static GameObject Root(string name)
+        {
+            var go = GameObject.Find(name);
+            return go ? go : Placeholder(name, null);
         }
 
         static GameObject Placeholder(string name, GameObject parent)
@@ -150,7 +170,7 @@ namespace Runner
             var t = game.GetType(type);
             if (t == null || !typeof(Component).IsAssignableFrom(t)) return null;
             var go = Placeholder(type, null);
-            if (type == "EffectManager") go.AddComponent(game.GetType("TweenTransitionForCamera"));
+            if (type == "EffectManager") go.AddComponent<TweenTransitionForCamera>();
             if (type == "SoundManager")
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AudioSource)))
                     Placeholder(f.Name, go).AddComponent<AudioSource>();
@@ -158,15 +178,15 @@ namespace Runner
             return go;
         }
 
-        static void Add(GameObject go, string type)
-        {
-            var t = game.GetType(type);
-            if (t != null) go.AddComponent(t);
-        }
-
         static void MakePersistent(GameObject go)
         {
             if (go) UnityEngine.Object.DontDestroyOnLoad(go);
+        }
+
+        static List<string> RegisteredUris()
+        {
+            var f = typeof(UIDispatcher).GetField("uiHolders", BindingFlags.Instance | BindingFlags.NonPublic);
+            return ((IDictionary<string, BaseUIHolder>)f.GetValue(UIDispatcher.Instance)).Keys.ToList();
         }
 
         static List<string> OpenScreens()
@@ -237,14 +257,14 @@ namespace Runner
             return "";
         }
 
-        /// <summary>An active object named by its panel and the path below it, e.g. buyCoins/1d99.</summary>
+        /// <summary>An active object named by its panel and the path below it, e.g. BuyCoins/1d99.</summary>
         public static GameObject Find(string path)
         {
-            int slash = path.IndexOf('/');
-            var panel = GameObject.Find(slash < 0 ? path : path.Substring(0, slash));
+            var parts = path.Split(new[] { '/' }, 2);
+            if (!RegisteredUris().Contains(parts[0])) return null;
+            var panel = UIDispatcher.Instance.GetUIHolder(parts[0]).gameObject;
             if (!panel) return null;
-            if (slash < 0) return panel;
-            var t = panel.transform.FindExisting(path.Substring(slash + 1));
+            var t = parts.Length == 1 ? panel.transform : panel.transform.FindExisting(parts[1]);
             return t && t.gameObject.activeInHierarchy ? t.gameObject : null;
         }
 
