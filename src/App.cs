@@ -187,7 +187,10 @@ public class App : DMApp
 		DMixr.Instance.RegisterUI<ChallengingFishingSpotUIHolder> (CHALLENGING_FISHING_SPOT_URI);
 		DMixr.Instance.RegisterUI<FishingUIHolder> (FISHING_URI);
 		DMixr.Instance.RegisterUI<FishInfoUIHolder> (FISH_INFO_URI);
+		DMixr.Instance.RegisterUI<AquariumUIHolder> (AQUARIUM_URI);
 		DMixr.Instance.RegisterUI<AquariumDetailUIHolder> (AQUARIUM_DETAIL_URI);
+		DMixr.Instance.RegisterUI<FishPediaUIHolder> (FISH_PEDIA_URI);
+		DMixr.Instance.RegisterUI<FishDetailUIHolder> (FISH_DETAIL_URI);
 		DMixr.Instance.RegisterUI<AquariumSellUIHolder> (AQUARIUM_SELL_URI);
 		DMixr.Instance.RegisterUI<BuyAquariumUIHolder> (AQUARIUM_EXPAND_URI);
 		DMixr.Instance.RegisterUI<BuyBucksUIHolder> (BUY_BUCKS_URI);
@@ -198,10 +201,27 @@ public class App : DMApp
 		DMixr.Instance.RegisterUI<TackleInformationUIHolder> (TACKLE_INFORMATION_URI);
 		DMixr.Instance.RegisterUI<TackleSellUIHolder> (TACKLE_SELL_URI);
 		DMixr.Instance.RegisterUI<ShopPackageDetailUIHolder> (SHOP_PACKAGE_DETAIL_URI);
+		DMixr.Instance.RegisterUI<ShopUIHolder> (SHOP_URI);
+		DMixr.Instance.RegisterUI<ShopDetailUIHolder> (SHOP_DETAIL_URI);
+		DMixr.Instance.RegisterUI<ShopDetailOfPackageUIHolder> (SHOP_DETAIL_OF_PACKAGE_URI);
+		DMixr.Instance.RegisterUI<ShopDetailOfSpecialUIHolder> (SHOP_DETAIL_OF_SPECIAL_URI);
+		DMixr.Instance.RegisterUI<TackleBoxUIHolder> (TACKLE_URI);
+		DMixr.Instance.RegisterUI<TackleDetailUIHolder> (TACKLE_DETAIL_URI);
 		DMixr.Instance.RegisterUI<TreasureRoomUIHolder> (TREASURE_ROOM_URI);
 		DMixr.Instance.RegisterUI<TrophyUIHolder> (TROPHY_URI);
 		DMixr.Instance.RegisterUI<TutorialUIHolder> (TUTORIAL_URI);
 		DMixr.Instance.RegisterUI<CreditsUIHolder> (CREDITS_URI);
+		DMixr.Instance.RegisterUI<OptionsUIHolder> (OPTIONS_URI);
+		DMixr.Instance.RegisterUI<PausedUIHolder> (PAUSED_URI);
+		DMixr.Instance.RegisterUI<DailyBonusUIHolder> (DAILY_BONUS_URI);
+		DMixr.Instance.RegisterUI<LimitedTimeUIHolder> (LIMITED_TIME_URI);
+		DMixr.Instance.RegisterUI<RateUsUIHolder> (RATE_US_URI);
+		DMixr.Instance.RegisterUI<MenuUIHolder> (MENU_URI);
+		DMixr.Instance.RegisterUI<FreeCoinsGiftUIHolder> (FREE_COINS_GIFT_URI);
+		DMixr.Instance.RegisterUI<MissionUIHolder> (MISSION_URI);
+		DMixr.Instance.RegisterUI<MissionDetailUIHolder> (MISSION_DETAIL_URI);
+		DMixr.Instance.RegisterUI<MissionFailedUIHolder> (MISSION_FAILED_URI);
+		DMixr.Instance.RegisterUI<MissionCompletedUIHolder> (MISSION_COMPLETED);
 		DMixr.Instance.RegisterUI<LoadingUIHolder> (LOADING_URI);
 	}
 

@@ -12,6 +12,7 @@ public static class DailyBonus
 	static readonly string OverNum_Key = "DailyBonus_OverNum";
 	static readonly string Opened_Key = "DailyBonus_Opened";
 	static readonly string FishingPlayOnce_Key = "DailyBonus_FishingPlayOnce";
+	static readonly string Claimed_Key = "DailyBonus_Claimed";
 
 	static readonly int[] Bonus = { 100, 200, 300, 400, 500, 600, 1000 };
 
@@ -48,6 +49,20 @@ public static class DailyBonus
 	public static int GetOverNum ()
 	{
 		return PlayerPrefs.GetInt (OverNum_Key, 0);
+	}
+
+	/// <summary>
+	/// The day of the bonus table the next claim pays: the number of bonuses claimed so far.
+	/// </summary>
+	public static int GetDay ()
+	{
+		return PlayerPrefs.GetInt (Claimed_Key, 0);
+	}
+
+	public static void Claim ()
+	{
+		PlayerPrefs.SetInt (Claimed_Key, GetDay () + 1);
+		PlayerPrefs.SetInt (OverNum_Key, 0);
 	}
 
 	public static bool FishingPlayOnce {

@@ -233,6 +233,8 @@ public class FishingSpotUIHolder : BaseUIHolder
 		if (LimitedTimeOffer_ == null) {
 			return;
 		}
+		if (LimitedTimeOffer.NeverOpened && DailyBonus.FishingPlayOnce && DailyBonus.HaveSomeDay)
+			LimitedTimeOffer.NeverOpened = false;
 		if (LimitedTimeOffer.Finished)
 		{
 			LimitedTimeOffer_.Hide();

@@ -4,7 +4,7 @@ using DalteRex;
 
 /// <summary>
 /// Loading screen: once it is in, loads the scene named by "scene", shows the progress, and
-/// opens "uri" in the new scene.
+/// opens "uri" in the new scene with the same data.
 /// </summary>
 public class LoadingUIHolder : BaseUIHolder
 {
@@ -25,6 +25,6 @@ public class LoadingUIHolder : BaseUIHolder
 		asyncOperation.ToObservable ().Subscribe (p => {
 			ProgressText.text = Mathf.RoundToInt (p * 100) + "%";
 		});
-		new Intent (intent.GetData ("uri") as string).ChangeScene (asyncOperation).NoTween ().Go ();
+		new Intent (intent.GetData ("uri") as string).PutData (intent.GetData ()).ChangeScene (asyncOperation).NoTween ().Go ();
 	}
 }

@@ -31,10 +31,15 @@ public class Mission : BaseType<Mission>
 	/// </summary>
 	public void CheckStar ()
 	{
-		int stars = Scores >= Star3 ? 3 : Scores >= Star2 ? 2 : Scores >= Star1 ? 1 : 0;
+		int stars = StarsOf (Scores);
 		if (stars > Stars)
 			Stars = stars;
 		Completed = true;
+	}
+
+	public int StarsOf (int scores)
+	{
+		return scores >= Star3 ? 3 : scores >= Star2 ? 2 : scores >= Star1 ? 1 : 0;
 	}
 
 	public FishType GetTargetFish ()

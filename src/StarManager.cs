@@ -24,6 +24,12 @@ public class StarManager
 		return this;
 	}
 
+	public StarManager Select3()
+	{
+		starNum = 3;
+		return this;
+	}
+
 	public void Set(GameObject stars, int num)
 	{
 		for (int i = 1; i <= starNum; i++) {

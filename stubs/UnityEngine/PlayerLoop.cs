@@ -330,6 +330,11 @@ namespace UnityEngine
             PlayerLoop.RequestLevel(name, op);
             return op;
         }
+
+        // Player Settings' default; no browser here, so an opened URL goes to the log.
+        public static string bundleIdentifier { get { return "com.Company.ProductName"; } }
+
+        public static void OpenURL(string url) { Debug.Log("OpenURL " + url); }
     }
 
     public static class Resources

@@ -1,48 +1,182 @@
+using System.Globalization;
 using System.IO;
+using ActiveStore;
+using DalteRex;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 namespace Game.Tests
 {
     public class FishingTests
     {
-        readonly ITestOutputHelper output;
-        public FishingTests(ITestOutputHelper output) { this.output = output; }
-
-        [Fact]
-        public void Scratch()
+        static string Screens(Runner.Game game)
         {
+            foreach (var line in game.Command("screen").Split('\n'))
+                if (line.StartsWith("screens: ")) return line.Substring(9);
+            return null;
+        }
+
+        static FishingState State { get { return FishingStater.Instance.FishingStateSubject.Value; } }
+
+        /// <summary>A new player past the tutorial taps the first spot and lands in the Fishing scene.</summary>
+        static Runner.Game GoFishing(int seed)
+        {
+            Debug.Out = TextWriter.Null;
             string saves = Path.Combine(Path.GetTempPath(), "fishing-" + System.Guid.NewGuid());
-            var log = new StringWriter();
-            Debug.Out = log;
             PlayerPrefs.Folder = saves;
             TutorialUIHolder.FinishTutorial();
             PlayerPrefs.Save();
             var game = Runner.Game.Boot(saves);
-            output.WriteLine(game.Command("screen"));
-            output.WriteLine(game.Command("tap " + App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture"));
-            game.Command("wait 2");
-            if (!Object.FindObjectOfType(typeof(FishingProcessController))) { new GameObject("FishingProcessController").AddComponent<FishingProcessController>(); game.Command("wait 0.1"); }
-            output.WriteLine("state " + FishingStater.Instance.FishingStateSubject.Value + " cantouch " + InputManager.Instance.CanTouch);
-            output.WriteLine(game.Command("press " + App.FISHING_URI + "/CastButton"));
-            game.Command("wait 0.7");
-            output.WriteLine(game.Command("release " + App.FISHING_URI + "/CastButton"));
-            while (!FishingStater.Instance.IsFishingState(FishingState.BAITED)) game.Command("wait 0.1");
+            game.Command("tap " + App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture");
+            // until the runner's Fishing scene holds it
+            if (!Object.FindObjectOfType(typeof(FishingProcessController)))
+                new GameObject("FishingProcessController").AddComponent<FishingProcessController>();
+            game.Command("wait 1");
+            Assert.Equal("Fishing", Application.loadedLevelName);
+            Assert.Equal(FishingState.IDLE, State);
+            Random.seed = seed;
+            return game;
+        }
+
+        static void Cast(Runner.Game game)
+        {
+            game.Command("wait 0.1");
+            game.Command("press " + App.FISHING_URI + "/CastButton");
+            game.Command("wait 0.5");
+            game.Command("release " + App.FISHING_URI + "/CastButton");
+        }
+
+        static void WaitFor(Runner.Game game, FishingState state)
+        {
+            for (int i = 0; i < 300 && State != state; i++) game.Command("wait 0.1");
+            Assert.Equal(state, State);
+        }
+
+        /// <summary>Turns the reel clockwise while the tension is below the high bar and lets go above it.</summary>
+        static void ReelIn(Runner.Game game)
+        {
             string handle = App.FISHING_URI + "/ReelHandle";
-            output.WriteLine(game.Command("press " + handle));
-            var ui = DalteRex.DMApp.GetUIHolder<FishingUIHolder>();
-            for (int i = 0; i < 600 && FishingStater.Instance.IsFishingState(FishingState.BAITED); i++)
+            var ui = DMApp.GetUIHolder<FishingUIHolder>();
+            bool holding = false;
+            for (int i = 0; i < 3000 && State == FishingState.BAITED; i++)
             {
+                bool reel = FishingData.LineTensionRate < GlobalConfig.Data().HighTensionbar;
+                if (reel != holding) game.Command((reel ? "press " : "release ") + handle);
+                holding = reel;
+                if (!reel) { game.Command("wait 0.1"); continue; }
                 Vector3 p = ui.ReelHandle.transform.localPosition - ui.ReelBg.transform.localPosition;
-                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y);
-                float dx = p.y / r * 30f, dy = -p.x / r * 30f;
-                string o = game.Command("drag " + handle + " " + dx.ToString(System.Globalization.CultureInfo.InvariantCulture) + " " + dy.ToString(System.Globalization.CultureInfo.InvariantCulture));
-                if (i % 10 == 0) output.WriteLine(o + " state " + FishingStater.Instance.FishingStateSubject.Value + " d " + FishingData.Distance + " t " + FishingData.LineTensionRate + " s " + FishingData.FishStrengthRate);
+                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y) / 20f;
+                game.Command(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", handle, p.y / r, -p.x / r));
             }
-            for (int i = 0; i < 10; i++) { game.Command("wait 0.5"); output.WriteLine("state " + FishingStater.Instance.FishingStateSubject.Value); }
-            output.WriteLine(game.Command("screen"));
-            output.WriteLine(log.ToString().Length > 20000 ? log.ToString().Substring(log.ToString().Length - 20000) : log.ToString());
+        }
+
+        [Fact]
+        public void ACastHooksAFishThatIsReeledInAndKept()
+        {
+            var game = GoFishing(7);
+            var player = Player.CurrentPlayer();
+            int coins = player.Coins;
+
+            Cast(game);
+            WaitFor(game, FishingState.WAITING);
+            Assert.Equal(9, player.PlayerEnergy);
+            Assert.InRange(FishingData.CastRate, 0.5f, 0.6f);
+
+            WaitFor(game, FishingState.BAITED);
+            ReelIn(game);
+            Assert.Equal(FishingState.CATCH, State);
+            game.Command("wait 3");
+            Assert.Equal(FishingState.SHOW_FISH, State);
+            Assert.Equal(App.FISH_INFO_URI, Screens(game));
+            var fish = (FishType)FishingData.BaitedThing;
+            string screen = game.Command("screen");
+            Assert.Contains("FishName \"" + fish.Name + "\"", screen);
+            Assert.Contains("FishWeight \"" + FishingData.BaitedWeight.ToString("0.00") + "\"", screen);
+            int keepCoins = int.Parse(DMApp.GetUIHolder<FishInfoUIHolder>().KeepCoinNum.UILabel().text);
+
+            game.Command("tap " + App.FISH_INFO_URI + "/Keep");
+            Assert.Equal(coins + keepCoins, player.Coins);
+            Assert.Equal(fish.UID, Aquarium.GetUsedAquarium()[0].FishTypeUID);
+            Assert.Equal(FishingState.IDLE, State);
+            Assert.Equal(App.FISHING_URI, Screens(game));
+        }
+
+        [Fact]
+        public void TensionOverTheLineBreaksItAndAnUnreeledFishGetsAway()
+        {
+            var game = GoFishing(3);
+            float limit = Player.CurrentPlayer().GetCurrent<Line>().GetAttritorType<LineType>().Tension;
+
+            Cast(game);
+            WaitFor(game, FishingState.BAITED);
+            game.Command("press " + App.FISHING_URI + "/ReelHandle");
+            FishingData.LineTension = 2 * limit;
+            game.Command("wait 0.8");
+            Assert.Equal(FishingState.BAITED, State);
+            game.Command("wait 0.4");
+            Assert.Equal(FishingState.LINE_BREAK, State);
+            game.Command("wait 1.1");
+            Assert.Equal(FishingState.IDLE, State);
+
+            Cast(game);
+            WaitFor(game, FishingState.BAITED);
+            WaitFor(game, FishingState.MISSED);
+            game.Command("wait 1.1");
+            Assert.Equal(FishingState.IDLE, State);
+            Assert.Equal(8, Player.CurrentPlayer().PlayerEnergy);
+        }
+
+        [Fact]
+        public void ACastSpendsOneUseAndOneEnergyAndIsRefusedWhenEitherIsGone()
+        {
+            var game = GoFishing(5);
+            var player = Player.CurrentPlayer();
+            var rod = (Rod)player.Buy(PropType<RodType>.FindByPropID("Rod_2"));
+            rod.Durability = 1;
+            rod.Save();
+            player.Equip(rod);
+
+            Cast(game);
+            WaitFor(game, FishingState.WAITING);
+            Assert.Equal(0, rod.Durability);
+            Assert.Equal(9, player.PlayerEnergy);
+            WaitFor(game, FishingState.MISSED);
+            WaitFor(game, FishingState.IDLE);
+
+            Cast(game);
+            Assert.Equal(App.TACKLE_CHECK_URI, Screens(game));
+            Assert.Equal(FishingState.IDLE, State);
+            Assert.Equal(9, player.PlayerEnergy);
+
+            game.Command("tap " + App.TACKLE_CHECK_URI + "/Close");
+            rod.Repair();
+            player.AddEnergy(-9);
+            Cast(game);
+            Assert.Equal(App.BUY_ENERGY_URI, Screens(game));
+            Assert.Equal(FishingState.IDLE, State);
+            Assert.Equal(0, player.PlayerEnergy);
+            Assert.Equal(rod.GetAttritorType().Durability, rod.Durability);
+        }
+    
+        [Fact]
+        public void ScratchRush()
+        {
+            var game = GoFishing(7);
+            Cast(game);
+            WaitFor(game, FishingState.BAITED);
+            string handle = App.FISHING_URI + "/ReelHandle";
+            var ui = DMApp.GetUIHolder<FishingUIHolder>();
+            game.Command("press " + handle);
+            for (int i = 0; i < 80; i++) {
+                Vector3 p = ui.ReelHandle.transform.localPosition - ui.ReelBg.transform.localPosition;
+                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y) / 20f;
+                game.Command(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", handle, p.y / r, -p.x / r));
+            }
+            game.Command("release " + handle);
+            System.Console.Error.WriteLine(game.Command("screen"));
+            System.Console.Error.WriteLine(game.Command("tap " + App.FISHING_URI + "/ReelRushButton"));
+            for (int i = 0; i < 14; i++) { game.Command("wait 0.5"); System.Console.Error.WriteLine(State + " d " + FishingData.Distance + " t " + FishingData.LineTensionRate + " cantouch " + InputManager.Instance.CanTouch); }
+            System.Console.Error.WriteLine(game.Command("screen"));
         }
     }
 }
