@@ -90,6 +90,7 @@ public class AchievementTimer {
 	}
 
 	static IEnumerator handleAchievement() {
+		CheckTime();
 		DateTime lastOpenTime = LastOpenTime;
 		// The current time is stored as the last opening at once, so a later CheckTime sees today.
 		DateTime currentOpenTime = LastOpenTime = DateTime.Now;

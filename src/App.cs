@@ -237,6 +237,9 @@ public class App : DMApp
 
 	public void OnFishingSceneInit ()
 	{
+		WaterBase.SetWaterQuality (CheckLevel.IsAppLevelHigh () ? WaterQuality.High : WaterQuality.Low);
+		WaterManager.Instance.InitCurrentPlace ();
+		TreasureManager.Instance.InitCurrentPlace ();
 		new Intent (FISHING_URI).NoTween ().Go ();
 	}
 }

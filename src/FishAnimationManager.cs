@@ -50,8 +50,9 @@ public class FishAnimationManager : StateMachineBehaviour<FishAnimationManager>,
 
             yield return null;
             // Checked after the yield, so at least one clamp frame always runs.
-            if (ChangeStateToFinish)
+            if (ChangeStateToFinish || dX == p.x && dY == p.y)
             {
+                ChangeStateToFinish = true;
                 break;
             }
         }

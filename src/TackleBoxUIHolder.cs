@@ -81,6 +81,12 @@ public class TackleBoxUIHolder : BaseUIHolder
 		BuyManager.Insert (this.gameObject, false);
 		ShopAndTackleButtonManager.Insert (this.gameObject, null);
 	}
+	public override void OnOpenTweenFinish ()
+	{
+		if (App.IsFishingScene () && TutorialUIHolder.IsTutorial_Equipment) {
+			new Intent (App.TUTORIAL_URI).DisableAll (false).NoTween ().NoRecord ().Go ();
+		}
+	}
 	public override void OnResume ()
 	{
 		this.Refresh ();

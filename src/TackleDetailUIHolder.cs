@@ -55,7 +55,13 @@ public class TackleDetailUIHolder : BaseUIHolder
 		this.ListView.GetComponent<UIScrollView> ().ResetPosition ();
 		this.UIWrap.Refresh (true, true);
 		BuyManager.Insert (this.gameObject, false);
-		ShopAndTackleButtonManager.Insert (this.gameObject, null);
+		ShopAndTackleButtonManager.Insert (this.gameObject, this.title);
+	}
+	public override void OnOpenTweenFinish ()
+	{
+		if (App.IsFishingScene () && TutorialUIHolder.IsTutorial_Equipment) {
+			new Intent (App.TUTORIAL_URI).DisableAll (false).NoTween ().NoRecord ().Go ();
+		}
 	}
 	public override void OnResume ()
 	{

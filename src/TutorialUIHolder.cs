@@ -562,6 +562,7 @@ public class TutorialUIHolder : BaseUIHolder {
 		// a touch, then disables touches so the reel counts as released while tension falls.
 		InputManager.Instance.Enable (false);
 		Stop6.Show ();
+		Contine.Show ();
 		Contine.UIEventListener().onClick = go =>
 		{
 			InputManager.Instance.Enable (true);
@@ -686,6 +687,7 @@ public class TutorialUIHolder : BaseUIHolder {
 		setContent ();
 
 		Finger8.Show ();
+		Contine.Show ();
 		
 		var parent = DMApp.GetUIHolder<FishingUIHolder>().gameObject;
 		var IconBackground = DMApp.GetUIHolder<FishingUIHolder>().IconBackground;
@@ -860,6 +862,7 @@ public class TutorialUIHolder : BaseUIHolder {
 
 		Mask13.Show ();
 		Finger13.Show ();
+		Contine.Show ();
 		
 		ContentBox.GetComponent<UIAnchor>().relativeOffset = new UnityEngine.Vector2 (0,-0.3f);
 		ContentBox.GetComponent<UIAnchor>().enabled = true;

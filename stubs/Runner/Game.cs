@@ -16,7 +16,7 @@ namespace Runner
 
         // Scene singletons the code finds by type or through a static Instance set in Awake; those whose class is not in the build are left out.
         static readonly string[] sceneObjects = { "SoundManager", "EffectManager", "FishLightManager", "CameraFor3DManager", "LoadingManager", "TutorialManager", "StarManager", "FishManager", "TreasureManager" };
-        static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingModuleManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod", "WaterManager" };
+        static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingModuleManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod" };
         // Panels that live across scenes, under DontDestroyUIRefs.
         static readonly string[] persistentPanels = { App.LOADING_URI };
         // Panels under a UI root of their own, and objects of the panels' prefabs that the code finds by tag.
@@ -40,6 +40,13 @@ namespace Runner
             var shopAndTackle = ((GameObject)Resources.Load(App.ShopAndTackle_Path)).transform;
             shopAndTackle.Find("Btn_Shop").gameObject.tag = App.TAG_UI_SHOP;
             shopAndTackle.Find("Btn_Tackle").gameObject.tag = App.TAG_UI_TACKLE;
+            // the water prefabs, one a water type, with the tile their material goes on
+            foreach (WaterType t in Enum.GetValues(typeof(WaterType)))
+            {
+                var water = (GameObject)Resources.Load(WaterManager.Path_Prefix + t);
+                water.GetComponent<WaterBase>().waterType = t;
+                water.transform.Find("Tile").GetComponent<MeshRenderer>();
+            }
             PlayerLoop.BuildScene = BuildScene;
             Application.LoadLevel("Main");
             // the screens are known once App has woken, after the first scene's objects

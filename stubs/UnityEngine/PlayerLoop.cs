@@ -56,6 +56,10 @@ namespace UnityEngine
             routines.RemoveAll(c => c.done || c.stopped);
             foreach (var b in Behaviours())
                 if (b.started && Running(b)) Call(b, "LateUpdate", null, false);
+            // rendering: each enabled camera hands its image through the image effects on its object
+            foreach (var b in Behaviours())
+                if (b.started && Running(b) && b.GetComponent<Camera>() != null && b.GetComponent<Camera>().enabled)
+                    Render(b);
             inFrame = false;
             foreach (var d in doomed.ToArray())
                 if (d.Value <= gameTime + 1e-6) { doomed.Remove(d); DestroyNow(d.Key); }
@@ -69,6 +73,14 @@ namespace UnityEngine
             realFrames++;
             Time.frameCount++;
             PlayerPrefs.Save();
+        }
+
+        static void Render(MonoBehaviour b)
+        {
+            var m = b.GetType().GetMethod("OnRenderImage", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (m == null || m.GetParameters().Length != 2) return;
+            try { m.Invoke(b, new object[] { new RenderTexture(), new RenderTexture() }); }
+            catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
         }
 
         public static void Frames(int n) { for (int i = 0; i < n; i++) Frame(); }

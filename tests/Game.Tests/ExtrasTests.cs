@@ -52,6 +52,16 @@ namespace Game.Tests
             PlayerPrefs.SetString("DailyBonus_FirstDay", DateTime.Now.AddDays(-1).ToString("yyyyMMdd"));
         }
 
+        // Goes fishing at the first spot if not there yet and lands the given fish or treasure.
+        static void Catch(Runner.Game game, ICanBaited thing)
+        {
+            if (!App.IsFishingScene()) Tap(game, "FishingSpot/ListView/UIWrap/0/SpotPicture");
+            FishingData.BaitedThing = thing;
+            FishingData.BaitedWeight = thing.GetWeight();
+            new DalteRex.Intent(App.FISH_INFO_URI).CloseAll().DialogTween().Go();
+            game.Settle();
+        }
+
         [Fact]
         public void OptionsSwitchMusicAndSoundOffAndOnAndKeepThemOverARestart()
         {
@@ -141,7 +151,6 @@ namespace Game.Tests
         {
             var game = Boot(null, PlayedYesterday);
             Tap(game, "DailyBonus/Close");
-
             // half a minute past its first hour
             PlayerPrefs.SetString(LimitedTimeOffer.LimitedTimeOffer_StartTime_Key, (TimeHelper.UnixTimeNow() - 3630).ToString());
             game.Command("wait 1");
@@ -163,6 +172,103 @@ namespace Game.Tests
             Assert.Equal("no active object at FishingSpot/LimitedTimeOffer", game.Command("tap FishingSpot/LimitedTimeOffer"));
             Assert.Equal(10, Player.CurrentPlayer().Bucks);
             Assert.Equal(2, ActiveStore.ASModel<Rod>.GetAll().Count);
+        }
+
+        [Fact]
+        public void SpentEnergyComesBackOnePointAPeriod()
+        {
+            var game = Boot();
+            var player = Player.CurrentPlayer();
+            for (int i = 0; i < 3; i++) player.Play();
+            game.Command("wait 2");
+            Assert.Equal(7, player.PlayerEnergy);
+
+            // a period later, one point
+            string key = EnergyIncrement.EnergyTime_AddingStartTime_Key;
+            PlayerPrefs.SetString(key, (TimeHelper.UnixTimeNow() - EnergyIncrement.LimitTime).ToString());
+            game.Command("wait 2");
+            Assert.Equal(8, player.PlayerEnergy);
+            Assert.Contains("FreeFishing/EnergyText \"8/10\"", game.Command("screen"));
+
+            // two periods while the game was closed, two points
+            PlayerPrefs.SetString(key, (TimeHelper.UnixTimeNow() - 2 * EnergyIncrement.LimitTime).ToString());
+            game = Restart(game);
+            game.Command("wait 2");
+            Assert.Equal(10, Player.CurrentPlayer().PlayerEnergy);
+        }
+
+        [Fact]
+        public void AnAchievementCompletedByItsTriggerShowsOnTrophyAndPaysOnce()
+        {
+            // an hour played, last here 8 days ago: the achievement timer completes Immersive
+            // (2nd row, 1 buck) and Welcome Back (4th row)
+            var game = Boot(null, () =>
+            {
+                AchievementTimer.RunningTime = 3600;
+                AchievementTimer.LastOpenTime = DateTime.Now.AddDays(-8);
+            });
+            Tap(game, "FreeFishing/7_Trophy");
+            string screen = game.Command("screen");
+            Assert.Contains("Trophy/ListView/UIWrap/1/TrophyNameText \"Immersive\"", screen);
+            Assert.Contains("Trophy/ListView/UIWrap/1/Btn_Claim (button)", screen);
+            Assert.Contains("Trophy/ListView/UIWrap/3/Btn_Claim (button)", screen);
+
+            Tap(game, "Trophy/ListView/UIWrap/1/Btn_Claim");
+            Assert.Equal(1, Player.CurrentPlayer().Bucks);
+            Assert.Equal("no active object at Trophy/ListView/UIWrap/1/Btn_Claim", game.Command("tap Trophy/ListView/UIWrap/1/Btn_Claim"));
+
+            game = Restart(game);
+            Tap(game, "FreeFishing/7_Trophy");
+            Assert.Equal("no active object at Trophy/ListView/UIWrap/1/Btn_Claim", game.Command("tap Trophy/ListView/UIWrap/1/Btn_Claim"));
+            Assert.Equal(1, Player.CurrentPlayer().Bucks);
+        }
+
+        [Fact]
+        public void FourTreasuresOfASetMakeItClaimableAndClaimingPaysOnce()
+        {
+            var game = Boot();
+            for (int i = 1; i <= 4; i++)
+            {
+                Catch(game, Treasure.FindByUID("Treasure_" + i));
+                Tap(game, "FishInfo/Keep");
+            }
+            Assert.True(Achievement.FindByNo(11).Completed);
+
+            game = Restart(game);
+            Tap(game, "FreeFishing/6_Treasures");
+            Assert.Contains("TreasureRoom/ListView/UIWrap/0/Btn_Claim (button)", game.Command("screen"));
+            Tap(game, "TreasureRoom/ListView/UIWrap/0/Btn_Claim");
+            Assert.Equal(1, Player.CurrentPlayer().Bucks);
+            Assert.Equal(0, Treasure.FindByUID("Treasure_1").Num);
+            Assert.Equal("no active object at TreasureRoom/ListView/UIWrap/0/Btn_Claim", game.Command("tap TreasureRoom/ListView/UIWrap/0/Btn_Claim"));
+        }
+
+        [Fact]
+        public void RateUsOpensOnTheFifthFishInfoCloseAndRateOpensTheStorePage()
+        {
+            var game = Boot(null, () => PlayerPrefs.SetInt("rateUs", 4));
+            Catch(game, FishType.FindByUID("Fish_1"));
+            Tap(game, "FishInfo/Release");
+            Assert.Equal("RateUs", Screens(game));
+
+            var log = new StringWriter();
+            Debug.Out = log;
+            Tap(game, "RateUs/Rate");
+            Assert.Equal("Fishing", Screens(game));
+            Assert.Contains("OpenURL market://details?id=", log.ToString());
+        }
+
+        [Fact]
+        public void TheTutorialGiftPaysItsCoinsAndReturns()
+        {
+            var game = Boot();
+            Tap(game, "FishingSpot/ListView/UIWrap/0/SpotPicture");
+            new DalteRex.Intent(App.FREE_COINS_GIFT_URI).CloseAll().DialogTween().Go();
+            game.Settle();
+            Assert.Contains("FreeCoinsGift/CoinsText \"+500\"", game.Command("screen"));
+            Tap(game, "FreeCoinsGift/Collect");
+            Assert.Equal(500, Player.CurrentPlayer().Coins);
+            Assert.Equal("Fishing", Screens(game));
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Game.Tests
         /// <summary>A new player past the tutorial taps the first spot and lands in the Fishing scene.</summary>
         static Runner.Game GoFishing(int seed)
         {
-            Debug.Out = TextWriter.Null;
+            Debug.Out = new StreamWriter("/tmp/fishing/catch-log.txt", true) { AutoFlush = true };
             string saves = Path.Combine(Path.GetTempPath(), "fishing-" + System.Guid.NewGuid());
             PlayerPrefs.Folder = saves;
             TutorialUIHolder.FinishTutorial();
@@ -156,27 +156,6 @@ namespace Game.Tests
             Assert.Equal(FishingState.IDLE, State);
             Assert.Equal(0, player.PlayerEnergy);
             Assert.Equal(rod.GetAttritorType().Durability, rod.Durability);
-        }
-    
-        [Fact]
-        public void ScratchRush()
-        {
-            var game = GoFishing(7);
-            Cast(game);
-            WaitFor(game, FishingState.BAITED);
-            string handle = App.FISHING_URI + "/ReelHandle";
-            var ui = DMApp.GetUIHolder<FishingUIHolder>();
-            game.Command("press " + handle);
-            for (int i = 0; i < 80; i++) {
-                Vector3 p = ui.ReelHandle.transform.localPosition - ui.ReelBg.transform.localPosition;
-                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y) / 20f;
-                game.Command(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", handle, p.y / r, -p.x / r));
-            }
-            game.Command("release " + handle);
-            System.Console.Error.WriteLine(game.Command("screen"));
-            System.Console.Error.WriteLine(game.Command("tap " + App.FISHING_URI + "/ReelRushButton"));
-            for (int i = 0; i < 14; i++) { game.Command("wait 0.5"); System.Console.Error.WriteLine(State + " d " + FishingData.Distance + " t " + FishingData.LineTensionRate + " cantouch " + InputManager.Instance.CanTouch); }
-            System.Console.Error.WriteLine(game.Command("screen"));
         }
     }
 }
