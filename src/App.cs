@@ -176,6 +176,7 @@ public class App : DMApp
 		player.SetDefault (PropType<BaitLureType>.FindByPropID ("BaitLure_2"));
 		player.AddEnergyLimit (10);
 		player.AddEnergy (10);
+		player.ChangeCoins (200);
 		player.BuyAquariumFromJson (2);
 		player.SetCurrent (ASModel<Place>.GetAll ().OrderBy (e => e.Order).First ());
 	}

@@ -109,7 +109,7 @@ public class BaitLureAnimationManager : StateMachineBehaviour<BaitLureAnimationM
         baitLureGo.rigidbody.velocity = computeV(FishingProcessController.MapFtToM(FishingDataManager.Instance.Distance));
         // The joint is removed so the bait flies free instead of staying tied to the handle.
         UnityEngine.Object.DestroyImmediate(baitLureGo.hingeJoint);
-        reseted = false;
+        inWater = false;
     }
 
     void FLYING_LateUpdate()

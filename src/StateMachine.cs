@@ -14,7 +14,7 @@ public class StateMachine
     private Enum state;
     private Dictionary<string, Delegate> handlers = new Dictionary<string, Delegate>();
 
-    public static StateMachine Initialize<TComp, TState>(TComp comp) where TComp : StateMachineBehaviour<TComp> where TState : struct
+    public static void Initialize<TComp, TState>(TComp comp) where TComp : StateMachineBehaviour<TComp> where TState : struct
     {
         StateMachine machine = new StateMachine();
         machine.comp = comp;
@@ -32,7 +32,6 @@ public class StateMachine
         }
         comp.StateMachine = machine;
         comp.gameObject.AddComponent<Driver>().machine = machine;
-        return machine;
     }
 
     public Enum GetState()

@@ -16,7 +16,7 @@ namespace Runner
 
         // Scene singletons the code finds by type or through a static Instance set in Awake; those whose class is not in the build are left out.
         static readonly string[] sceneObjects = { "SoundManager", "EffectManager", "FishLightManager", "CameraFor3DManager", "LoadingManager", "TutorialManager", "StarManager", "FishManager", "TreasureManager" };
-        static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingModuleManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod" };
+        static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingProcessController", "FishingModuleManager", "FishingStateManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod" };
         // Panels that live across scenes, under DontDestroyUIRefs.
         static readonly string[] persistentPanels = { App.LOADING_URI };
         // Panels under a UI root of their own, and objects of the panels' prefabs that the code finds by tag.
@@ -26,6 +26,8 @@ namespace Runner
             { App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture", App.TAG_TUT_FishingSpot_SpotPicture },
             { App.FISHING_URI + "/CastButton", App.TAG_TUT_Fishing_CastButton },
         };
+        // and objects that sit inside another one the code hides
+        static readonly string[] nested = { App.TUTORIAL_URI + "/ContentBox/ContentText", App.TUTORIAL_URI + "/ContentBox/Btn_Continue" };
 
         public bool Quit { get; private set; }
 
@@ -101,7 +103,16 @@ namespace Runner
 
             foreach (var name in sceneObjects) AddObject(name);
             if (scene == "Fishing")
+            {
                 foreach (var name in fishingObjects) AddObject(name);
+                // the rig's 3D objects; the scene starts it at IDLE, as nothing in the game asks for it
+                RodAnimationManager.Instance.rodGo = Placeholder("Rod", null);
+                BaitLureAnimationManager.Instance.baitLureGo = Placeholder("BaitLure", null);
+                FloatAnimationManager.Instance.floatGo = Placeholder("Float", null);
+                FishAnimationManager.Instance.fishGo = Placeholder("Fish", null);
+                LineAnimationManager.Instance.lineNodes = Placeholder("Line", null).AddComponent<LineNodesData>();
+                FishingProcessManager.Instance.ChangeToIdle();
+            }
 
             if (!GameObject.Find("UnityHandler")) MakePersistent(AddObject("UnityHandler"));
             if (!GameObject.Find("App")) AddObject("App");
@@ -127,6 +138,12 @@ namespace Runner
                 var parts = t.Key.Split(new[] { '/' }, 2);
                 var panel = refs.GetComponent<UIRefs>().Refs.FirstOrDefault(g => g.name == parts[0]);
                 if (panel) panel.transform.Find(parts[1]).gameObject.tag = t.Value;
+            }
+            foreach (var n in nested)
+            {
+                var parts = n.Split(new[] { '/' }, 2);
+                var panel = refs.GetComponent<UIRefs>().Refs.FirstOrDefault(g => g.name == parts[0]);
+                if (panel) panel.transform.Find(parts[1]);
             }
         }
 

@@ -80,7 +80,7 @@ namespace UnityEngine
             return c;
         }
 
-        Component GetExisting(Type type)
+        internal Component GetExisting(Type type)
         {
             foreach (var c in components)
                 if (!c.destroyed && type.IsInstanceOfType(c)) return c;

@@ -49,6 +49,7 @@ namespace UnityEngine
             inFrame = true;
             foreach (var b in Behaviours())
                 if (!b.started && b.awoken && Running(b)) { b.started = true; Call(b, "Start", null, false); }
+            Simulate();
             foreach (var b in Behaviours())
                 if (b.started && Running(b)) Call(b, "Update", null, false);
             foreach (var c in routines.ToArray())
@@ -73,6 +74,20 @@ namespace UnityEngine
             realFrames++;
             Time.frameCount++;
             PlayerPrefs.Save();
+        }
+
+        // physics: a free body (not kinematic, not held by a joint) falls under gravity and moves by its velocity
+        static void Simulate()
+        {
+            float dt = Time.deltaTime;
+            foreach (var g in objects.ToArray())
+            {
+                var body = g.Live ? g.GetExisting(typeof(Rigidbody)) as Rigidbody : null;
+                var joint = body == null ? null : g.GetExisting(typeof(Joint)) as Joint;
+                if (body == null || body.isKinematic || (joint != null && joint.connectedBody != null)) continue;
+                body.velocity += Physics.gravity * dt;
+                g.transform.position += body.velocity * dt;
+            }
         }
 
         static void Render(MonoBehaviour b)

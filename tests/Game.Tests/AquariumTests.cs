@@ -101,6 +101,7 @@ namespace Game.Tests
         {
             var game = Boot();
             var player = Player.CurrentPlayer();
+            int coins = player.Coins;
             Aquarium.Pisciculture(FishType.FindByUID("Fish_1"), 10f);
             Tap(game, App.FREE_FISHING_URI, "2_Aquarium");
             Tap(game, App.AQUARIUM_URI, "ListView/UIWrap/0");
@@ -112,7 +113,7 @@ namespace Game.Tests
             Assert.Contains(App.AQUARIUM_SELL_URI + "/ShowXpText \"100\"", screen);
 
             Tap(game, App.AQUARIUM_SELL_URI, "Yes");
-            Assert.Equal(200, player.Coins);
+            Assert.Equal(coins + 200, player.Coins);
             Assert.Equal(100, player.XP);
             Assert.Empty(Aquarium.GetUsedAquarium());
             Assert.Equal(0, player.AquariumUsedNum);

@@ -47,6 +47,7 @@ namespace Game.Tests
             var log = new StringWriter();
             var game = Boot(3, 0, log);
             var p = Player.CurrentPlayer();
+            int coins = p.Coins;
             foreach (var screen in new[] { "Bucks", "Coins" })
             {
                 game.Command("tap FreeFishing/Btn_Add" + screen);
@@ -56,7 +57,7 @@ namespace Game.Tests
             foreach (var sku in new[] { "cash1_99", "cash4_99", "cash9_99", "cash19_99", "cash49_99", "cash99_99", "coins1_99", "coins4_99", "coins9_99", "coins19_99", "coins49_99", "coins99_99" })
                 Assert.Contains("purchase " + sku + ": unpaid", log.ToString());
             Assert.Equal(0, p.Bucks);
-            Assert.Equal(0, p.Coins);
+            Assert.Equal(coins, p.Coins);
 
             game.Command("tap FreeFishing/Btn_AddEnergy");
             game.Command("tap BuyEnergy/Btn_PayBucks_HaveDouble");

@@ -128,10 +128,11 @@ namespace Game.Tests
         public void TheDailyBonusPaysOnceADay()
         {
             var game = Boot(null, PlayedYesterday);
+            int coins = Player.CurrentPlayer().Coins;
             Assert.Equal("DailyBonus > FishingSpot > FreeFishing", Screens(game));
             Assert.Contains("DailyBonus/BonusText \"+100\"", game.Command("screen"));
             Tap(game, "DailyBonus/Claim");
-            Assert.Equal(100, Player.CurrentPlayer().Coins);
+            Assert.Equal(coins + 100, Player.CurrentPlayer().Coins);
             Assert.Equal("FishingSpot > FreeFishing", Screens(game));
             Assert.Equal("no active object at FishingSpot/DailyBonus", game.Command("tap FishingSpot/DailyBonus"));
 
@@ -143,7 +144,7 @@ namespace Game.Tests
             game = Restart(game);
             Assert.Contains("DailyBonus/BonusText \"+200\"", game.Command("screen"));
             Tap(game, "DailyBonus/Claim");
-            Assert.Equal(300, Player.CurrentPlayer().Coins);
+            Assert.Equal(coins + 300, Player.CurrentPlayer().Coins);
         }
 
         [Fact]
@@ -266,8 +267,9 @@ namespace Game.Tests
             new DalteRex.Intent(App.FREE_COINS_GIFT_URI).CloseAll().DialogTween().Go();
             game.Settle();
             Assert.Contains("FreeCoinsGift/CoinsText \"+500\"", game.Command("screen"));
+            int coins = Player.CurrentPlayer().Coins;
             Tap(game, "FreeCoinsGift/Collect");
-            Assert.Equal(500, Player.CurrentPlayer().Coins);
+            Assert.Equal(coins + 500, Player.CurrentPlayer().Coins);
             Assert.Equal("Fishing", Screens(game));
         }
     }

@@ -22,7 +22,7 @@ namespace Game.Tests
         static bool Shown(string path) { return Runner.Game.Find(path) != null; }
 
         /// <summary>A new player past the tutorial opens the mission list, checks the locks and starts mission 1.</summary>
-        static Runner.Game StartMissionOne(int seed)
+        static Runner.Game StartMissionOne()
         {
             Debug.Out = TextWriter.Null;
             string saves = Path.Combine(Path.GetTempPath(), "mission-" + System.Guid.NewGuid());
@@ -40,14 +40,11 @@ namespace Game.Tests
             Assert.Equal("MissionDetail > Mission > FreeFishing", Screens(game));
 
             game.Command("tap " + App.MISSION_DETAIL_URI + "/Start");
-            if (!Object.FindObjectOfType(typeof(FishingProcessController)))
-                new GameObject("FishingProcessController").AddComponent<FishingProcessController>();
             game.Command("wait 1");
             Assert.Equal("Fishing", Application.loadedLevelName);
             string screen = game.Command("screen");
             Assert.Contains("Fishing/MissionNum \"0/3\"", screen);
             Assert.Contains("Fishing/TimeText \"04:59\"", screen);
-            Random.seed = seed;
             return game;
         }
 
@@ -85,7 +82,7 @@ namespace Game.Tests
         [Fact]
         public void CatchingTheTargetCompletesTheMissionPaysItOnceAndTheListShowsItsStars()
         {
-            var game = StartMissionOne(7);
+            var game = StartMissionOne();
             var player = Player.CurrentPlayer();
             var mission = Mission.FindByNo(1);
             // only its target bites, so each landed fish counts
@@ -121,7 +118,7 @@ namespace Game.Tests
         [Fact]
         public void RunningOutOfTimeFailsPaysNothingAndRetryStartsTheClockAgain()
         {
-            var game = StartMissionOne(7);
+            var game = StartMissionOne();
             var player = Player.CurrentPlayer();
             int coins = player.Coins, xp = player.XP;
 

@@ -1,0 +1,30 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class RigTests
+    {
+        static readonly string[] Cycle = { "INIT", "IDLE", "WAVINGROD", "FLYING", "WAITING", "BAITED", "CATCH", "FINISH" };
+        static readonly string[] Managers = { "FishingProcessManager", "RodAnimationManager", "BaitLureAnimationManager", "LineAnimationManager", "FloatAnimationManager", "FishAnimationManager", "SplashAnimationManager", "FishingDataManager" };
+
+        [Fact]
+        public void OneRoundGoesFromInitToFinishOnTheManagersOwnFlags()
+        {
+            string saves = Path.Combine(Path.GetTempPath(), "rig-" + System.Guid.NewGuid());
+            PlayerPrefs.Folder = saves;
+            TutorialUIHolder.FinishTutorial();
+            var game = Runner.Game.Boot(saves);
+            var log = new StringWriter();
+            Debug.Out = log;
+            game.Command("tap " + App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture");
+            game.Command("wait 10");
+
+            Assert.Equal("Fishing", Application.loadedLevelName);
+            var changes = log.ToString().Split('\n').Select(l => l.Trim()).Where(l => Managers.Any(m => l.StartsWith(m + " ")));
+            Assert.Equal(Cycle.SelectMany(s => Managers.Select(m => m + " " + s)), changes);
+        }
+    }
+}
