@@ -188,6 +188,7 @@ public class App : DMApp
 		DMixr.Instance.RegisterUI<ChallengingFishingSpotUIHolder> (CHALLENGING_FISHING_SPOT_URI);
 		DMixr.Instance.RegisterUI<FishingUIHolder> (FISHING_URI);
 		DMixr.Instance.RegisterUI<FishInfoUIHolder> (FISH_INFO_URI);
+		DMixr.Instance.RegisterUI<EnergyCheckUIHolder> (ENERGY_CHECK_URI);
 		DMixr.Instance.RegisterUI<AquariumUIHolder> (AQUARIUM_URI);
 		DMixr.Instance.RegisterUI<AquariumDetailUIHolder> (AQUARIUM_DETAIL_URI);
 		DMixr.Instance.RegisterUI<FishPediaUIHolder> (FISH_PEDIA_URI);

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Gates the player's fishing input (cast button and reel). Enable turns all of it on or off;
-/// EnableTouch turns off only the touches, so a held reel counts as released.
+/// Gates the player's fishing input (cast button and reel): it takes touches only while both Enable
+/// and EnableTouch are on. A reel held when they go off counts as released.
 /// </summary>
 public class InputManager : Singleton<InputManager>
 {
@@ -22,7 +22,7 @@ public class InputManager : Singleton<InputManager>
 	}
 
 	/// <summary>
-	/// A tap at position, off the reel handle: the reel sees a press and a release.
+	/// A tap at position, which ends any hold on the reel: the reel sees a press and a release.
 	/// </summary>
 	public void FakeTouch(Vector2 position)
 	{

@@ -197,7 +197,7 @@ namespace Runner
             if (type == "EffectManager") go.AddComponent<TweenTransitionForCamera>();
             if (type == "SoundManager")
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(f => f.FieldType == typeof(AudioSource)))
-                    Placeholder(f.Name, go).AddComponent<AudioSource>();
+                    Placeholder(f.Name, go).AddComponent<AudioSource>().clip = new AudioClip { name = f.Name };   // blank sound
             go.AddComponent(t);
             return go;
         }

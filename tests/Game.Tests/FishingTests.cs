@@ -1,6 +1,5 @@
 using System.Globalization;
 using System.IO;
-using ActiveStore;
 using DalteRex;
 using UnityEngine;
 using Xunit;
@@ -21,20 +20,17 @@ namespace Game.Tests
         /// <summary>A new player past the tutorial taps the first spot and lands in the Fishing scene.</summary>
         static Runner.Game GoFishing(int seed)
         {
-            Debug.Out = new StreamWriter("/tmp/fishing/catch-log.txt", true) { AutoFlush = true };
+            Debug.Out = TextWriter.Null;
             string saves = Path.Combine(Path.GetTempPath(), "fishing-" + System.Guid.NewGuid());
             PlayerPrefs.Folder = saves;
             TutorialUIHolder.FinishTutorial();
             PlayerPrefs.Save();
+            Random.seed = seed;
             var game = Runner.Game.Boot(saves);
             game.Command("tap " + App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture");
-            // until the runner's Fishing scene holds it
-            if (!Object.FindObjectOfType(typeof(FishingProcessController)))
-                new GameObject("FishingProcessController").AddComponent<FishingProcessController>();
             game.Command("wait 1");
             Assert.Equal("Fishing", Application.loadedLevelName);
             Assert.Equal(FishingState.IDLE, State);
-            Random.seed = seed;
             return game;
         }
 
@@ -104,7 +100,7 @@ namespace Game.Tests
         [Fact]
         public void TensionOverTheLineBreaksItAndAnUnreeledFishGetsAway()
         {
-            var game = GoFishing(3);
+            var game = GoFishing(1);
             float limit = Player.CurrentPlayer().GetCurrent<Line>().GetAttritorType<LineType>().Tension;
 
             Cast(game);
