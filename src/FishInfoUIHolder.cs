@@ -292,6 +292,9 @@ public class FishInfoUIHolder : BaseUIHolder
                 anchor.enabled = true;
             }
 
+            // A treasure before this fish hid these; a fish shows them again.
+            foreach (var g in new[] { FishWeight.gameObject, Lbs, ReleaseXpNum, ReleaseCoinNum, KeepXpNum, KeepCoinNum, KeepXp, KeepCoin, ReleaseXp, ReleaseCoin, Blue1, Blue2, Blue3, Blue4, Release })
+                g.Show();
             FishName.gameObject.Show();
             TreasureName.gameObject.Hide();
             FishName.text = FishingData.BaitedThing.GetName();

@@ -1,4 +1,4 @@
-// Stand-in for Unity's audio, camera, rendering, particle, physics and input parts: they hold state, nothing is drawn or heard.
+// Stand-in for Unity's audio, camera, rendering, particle, physics and input parts: they hold state (free rigid bodies move in PlayerLoop), nothing is drawn or heard.
 using System;
 using System.Collections.Generic;
 
