@@ -7,12 +7,6 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class Catch : ASModel<Catch>
-    {
-        public string Name;
-        public int Weight;
-    }
-
     public class PersistenceTests
     {
         [Fact]
@@ -20,22 +14,23 @@ namespace Game.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "prefs-" + System.Guid.NewGuid());
             PlayerPrefs.Folder = dir;
-            ASRepository.Register<Catch>();
-            new Catch { Name = "Bass", Weight = 3 }.Save();
-            var second = new Catch { Name = "Pike", Weight = 5 };
+            ASModel<Aquarium>.Repository.Clear();
+            ASRepository.Register<Aquarium>();
+            new Aquarium { FishTypeUID = "Fish_1", Weight = 3 }.Save();
+            var second = new Aquarium { FishTypeUID = "Fish_2", Weight = 5 };
             second.Save();
             second.Weight = 7;
             second.Save();
             PlayerPrefs.Save();
 
             PlayerPrefs.Folder = dir;      // drops what was read, as a restart does
-            ASModel<Catch>.Repository.Clear();
+            ASModel<Aquarium>.Repository.Clear();
             ASRepository.Update();
 
-            var all = ASModel<Catch>.GetAll();
+            var all = ASModel<Aquarium>.GetAll();
             Assert.Equal(2, all.Count);
-            Assert.Equal("Bass", all[0].Name);
-            Assert.Equal(7, ASModel<Catch>.FindById(1).Weight);
+            Assert.Equal("Fish_1", all[0].FishTypeUID);
+            Assert.Equal(7, ASModel<Aquarium>.FindById(1).Weight);
         }
     }
 }
