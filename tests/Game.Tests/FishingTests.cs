@@ -98,6 +98,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FishInfoOffersReleaseForAFishAfterATreasure()
+        {
+            var game = GoFishing(3);
+            var info = DMApp.GetUIHolder<FishInfoUIHolder>();
+            foreach (ICanBaited thing in new ICanBaited[] { Treasure.FindByUID("Treasure_1"), FishType.FindByUID("Fish_1") })
+            {
+                FishingData.BaitedThing = thing;
+                FishingData.BaitedWeight = 5f;
+                new Intent(App.FISH_INFO_URI).CloseAll().DialogTween().Go();
+                game.Settle();
+                Assert.Equal(thing is FishType, info.Release.activeSelf);
+                game.Command("tap " + App.FISH_INFO_URI + "/Keep");
+            }
+        }
+
+        [Fact]
         public void TensionOverTheLineBreaksItAndAnUnreeledFishGetsAway()
         {
             var game = GoFishing(1);
