@@ -7,12 +7,12 @@ namespace DalteRex.Kit
     }
 }
 
-namespace DalteRex.core.mvcs { static class Imported { } }
+namespace DalteRex.core.mvcs { }
 
-namespace SKUI { static class Imported { } }
+namespace SKUI { }
 
-namespace MiniJSON { static class Imported { } }
+namespace MiniJSON { }
 
-namespace Coffee.UIEffects { static class Imported { } }
+namespace Coffee.UIEffects { }
 
-namespace UnityEngine.UI { static class Imported { } }
+namespace UnityEngine.UI { }

@@ -64,18 +64,6 @@ public class UIGrid : MonoBehaviour
 {
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-
-    // Lays the active children out in one row, a cell apart.
-    public void Reposition()
-    {
-        int x = 0;
-        for (int i = 0; i < transform.childCount; i++)
-        {
-            Transform t = transform.GetChild(i);
-            if (!t.gameObject.active) continue;
-            t.localPosition = new Vector3(x++ * cellWidth, 0f, t.localPosition.z);
-        }
-    }
 }
 
 // The maker's wrap content: a ring of children, one cell apart, each showing the item of its cell

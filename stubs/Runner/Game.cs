@@ -274,8 +274,7 @@ namespace Runner
             if (parts.Length < 2) return "usage: " + parts[0] + " PATH";
             var go = Find(parts[1]);
             if (go == null) return "no active object at " + parts[1];
-            if (arg == null) go.SendMessage(message, SendMessageOptions.DontRequireReceiver);
-            else go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+            go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
             if (settle) Settle();
             else PlayerLoop.Frame();
             return "";

@@ -17,8 +17,6 @@ namespace UniRx
         readonly List<IObserver<T>> observers = new List<IObserver<T>>();
         bool stopped;
 
-        public bool HasObservers { get { return observers.Count > 0; } }
-
         public void OnNext(T value)
         {
             if (stopped) return;

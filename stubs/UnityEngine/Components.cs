@@ -7,8 +7,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float depth, orthographicSize = 5;
-        public bool orthographic;
-        public int cullingMask = -1;
         public Rect rect = new Rect(0, 0, 1, 1);
 
         /// <summary>The first enabled camera tagged MainCamera.</summary>
@@ -56,7 +54,6 @@ namespace UnityEngine
         static readonly HashSet<string> keywords = new HashSet<string>();
         public static void EnableKeyword(string keyword) { keywords.Add(keyword); }
         public static void DisableKeyword(string keyword) { keywords.Remove(keyword); }
-        public static bool IsKeywordEnabled(string keyword) { return keywords.Contains(keyword); }
     }
 
     public class Material : Object

@@ -6,7 +6,6 @@ namespace UnityEngine
         public static System.IO.TextWriter Out = System.Console.Error;
 
         public static void Log(object message) { Out.WriteLine(message); }
-        public static void LogWarning(object message) { Out.WriteLine("Warning: " + message); }
         public static void LogError(object message) { Out.WriteLine("Error: " + message); }
     }
 }

@@ -73,19 +73,12 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Set(key, 'i', value.ToString(CultureInfo.InvariantCulture)); }
-        public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", CultureInfo.InvariantCulture)); }
         public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
 
         public static int GetInt(string key, int defaultValue = 0)
         {
             var v = Get(key, 'i');
             return v == null ? defaultValue : int.Parse(v, CultureInfo.InvariantCulture);
-        }
-
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            var v = Get(key, 'f');
-            return v == null ? defaultValue : float.Parse(v, CultureInfo.InvariantCulture);
         }
 
         public static string GetString(string key, string defaultValue = "")
@@ -98,12 +91,6 @@ namespace UnityEngine
         public static void DeleteKey(string key)
         {
             if (Values.Remove(key)) dirty = true;
-        }
-
-        public static void DeleteAll()
-        {
-            Values.Clear();
-            dirty = true;
         }
 
         /// <summary>Writes the values to the file if any changed (the frame loop calls it after each frame, as Unity writes on quit).</summary>
