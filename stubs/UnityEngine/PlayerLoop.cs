@@ -59,8 +59,7 @@ namespace UnityEngine
                 if (b.started && Running(b)) Call(b, "LateUpdate", null, false);
             // rendering: each enabled camera hands its image through the image effects on its object
             foreach (var b in Behaviours())
-                if (b.started && Running(b) && b.GetComponent<Camera>() != null && b.GetComponent<Camera>().enabled)
-                    Render(b);
+                if (b.started && Running(b)) Render(b);
             inFrame = false;
             foreach (var d in doomed.ToArray())
                 if (d.Value <= gameTime + 1e-6) { doomed.Remove(d); DestroyNow(d.Key); }
@@ -90,10 +89,18 @@ namespace UnityEngine
             }
         }
 
+        static readonly Dictionary<Type, MethodInfo> renderMethods = new Dictionary<Type, MethodInfo>();
+
         static void Render(MonoBehaviour b)
         {
-            var m = b.GetType().GetMethod("OnRenderImage", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            if (m == null || m.GetParameters().Length != 2) return;
+            MethodInfo m;
+            if (!renderMethods.TryGetValue(b.GetType(), out m))
+            {
+                m = b.GetType().GetMethod("OnRenderImage", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                renderMethods[b.GetType()] = m = m != null && m.GetParameters().Length == 2 ? m : null;
+            }
+            var camera = m == null ? null : b.go.GetExisting(typeof(Camera)) as Camera;
+            if (camera == null || !camera.enabled) return;
             try { m.Invoke(b, new object[] { new RenderTexture(), new RenderTexture() }); }
             catch (TargetInvocationException e) { Debug.LogError(e.InnerException); }
         }
