@@ -9,6 +9,11 @@ public class UIFishStrengthPlay : UIBaseItemPlay
 
 	bool started = false;
 
+	/// <summary>
+	/// How many times its size Play starts it at.
+	/// </summary>
+	protected virtual float PopScale { get { return 1.2f; } }
+
 	void Start ()
 	{
 		if (started) {
@@ -26,13 +31,13 @@ public class UIFishStrengthPlay : UIBaseItemPlay
 	}
 
 	/// <summary>
-	/// Scales from 1.2 times down to the bar's size, or the other way when reversed.
+	/// Scales from PopScale times down to its size, or the other way when reversed.
 	/// </summary>
 	public override void Play (bool reverse = false)
 	{
 		Start ();
-		gameObject.transform.localScale = reverse ? scale : scale * 1.2f;
-		TweenScale.Begin (gameObject, 0.2f, reverse ? scale * 1.2f : scale);
+		gameObject.transform.localScale = reverse ? scale : scale * PopScale;
+		TweenScale.Begin (gameObject, 0.2f, reverse ? scale * PopScale : scale);
 	}
 
 	public override void Finish ()
