@@ -14,8 +14,8 @@ namespace Runner
     {
         static readonly Assembly game = typeof(App).Assembly;
 
-        // Scene singletons the code finds by type or through a static Instance set in Awake; those whose class is not in the build are left out.
-        static readonly string[] sceneObjects = { "SoundManager", "EffectManager", "FishLightManager", "CameraFor3DManager", "LoadingManager", "TutorialManager", "StarManager", "FishManager", "TreasureManager" };
+        // Scene singletons the code finds by type or through a static Instance set in Awake.
+        static readonly string[] sceneObjects = { "SoundManager", "EffectManager", "FishLightManager", "CameraFor3DManager", "LoadingManager", "TutorialManager" };
         static readonly string[] fishingObjects = { "FishingUIController", "FishingStater", "InputManager", "CastController", "ReelController", "RodController", "LineController", "FloatController", "BaitLureController", "FishingDataManager", "FishingProcessManager", "FishingProcessController", "FishingModuleManager", "FishingStateManager", "LineAnimationManager", "RodAnimationManager", "FloatAnimationManager", "FishAnimationManager", "BaitLureAnimationManager", "SplashAnimationManager", "PlaceManager", "ShakeCamera", "ShakeRod" };
         // Panels that live across scenes, under DontDestroyUIRefs.
         static readonly string[] persistentPanels = { App.LOADING_URI };
@@ -114,7 +114,7 @@ namespace Runner
                 FishingProcessManager.Instance.ChangeToIdle();
             }
 
-            if (!GameObject.Find("UnityHandler")) MakePersistent(AddObject("UnityHandler"));
+            if (!GameObject.Find("UnityHandler")) UnityEngine.Object.DontDestroyOnLoad(AddObject("UnityHandler"));
             if (!GameObject.Find("App")) AddObject("App");
             else BuildPanels();
         }
@@ -130,21 +130,23 @@ namespace Runner
             if (!GameObject.Find("DontDestroyUIRefs"))
             {
                 var keep = new GameObject("DontDestroyUIRefs");
-                MakePersistent(keep);
+                UnityEngine.Object.DontDestroyOnLoad(keep);
                 keep.AddComponent<UIRefs>().Refs = uris.Where(u => persistentPanels.Contains(u)).Select(u => Panel(u, keep)).ToArray();
             }
             foreach (var t in tagged)
             {
-                var parts = t.Key.Split(new[] { '/' }, 2);
-                var panel = refs.GetComponent<UIRefs>().Refs.FirstOrDefault(g => g.name == parts[0]);
-                if (panel) panel.transform.Find(parts[1]).gameObject.tag = t.Value;
+                var child = PanelChild(refs, t.Key);
+                if (child) child.gameObject.tag = t.Value;
             }
-            foreach (var n in nested)
-            {
-                var parts = n.Split(new[] { '/' }, 2);
-                var panel = refs.GetComponent<UIRefs>().Refs.FirstOrDefault(g => g.name == parts[0]);
-                if (panel) panel.transform.Find(parts[1]);
-            }
+            foreach (var n in nested) PanelChild(refs, n);
+        }
+
+        /// <summary>The child at "panel/path" of this scene's panels, made as the panel's prefab holds it.</summary>
+        static Transform PanelChild(GameObject refs, string path)
+        {
+            var parts = path.Split(new[] { '/' }, 2);
+            var panel = refs.GetComponent<UIRefs>().Refs.FirstOrDefault(g => g.name == parts[0]);
+            return panel ? panel.transform.Find(parts[1]) : null;
         }
 
         static GameObject Root(string name)
@@ -191,8 +193,7 @@ namespace Runner
 
         static GameObject AddObject(string type)
         {
-            var t = game.GetType(type);
-            if (t == null || !typeof(Component).IsAssignableFrom(t)) return null;
+            var t = game.GetType(type, true);
             var go = Placeholder(type, null);
             if (type == "EffectManager") go.AddComponent<TweenTransitionForCamera>();
             if (type == "SoundManager")
@@ -200,11 +201,6 @@ namespace Runner
                     Placeholder(f.Name, go).AddComponent<AudioSource>().clip = new AudioClip { name = f.Name };   // blank sound
             go.AddComponent(t);
             return go;
-        }
-
-        static void MakePersistent(GameObject go)
-        {
-            if (go) UnityEngine.Object.DontDestroyOnLoad(go);
         }
 
         static List<string> RegisteredUris()
