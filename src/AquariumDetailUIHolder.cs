@@ -268,14 +268,12 @@ public class AquariumDetailUIHolder : DalteRex.BaseUIHolder
 			{
 				return;
 			}
-			if (!Player.CurrentPlayer().IsEnoughBucks(GlobalConfig.Data().FoodPriceBucks))
+			if (!Player.CurrentPlayer().SpendMoney(GlobalConfig.Data().FoodPriceBucks, true, null))
 			{
-				this.GoAsDialog(App.BUY_BUCKS_URI);
 				return;
 			}
 			// aquarium
 			Player.CurrentPlayer().FeedFish(aquarium, true);
-			Player.CurrentPlayer().ChangeBucks(-GlobalConfig.Data().FoodPriceBucks);
 			this.handleMax();
 			// achievement
 			Achievement.Delicious();

@@ -456,15 +456,15 @@ public class Player : ASModel<Player>
     }
 
     /// <summary>
-    /// Takes cost in bucks or coins, then calls onPaid. Too little money opens the screen that
-    /// sells that currency and spends nothing.
+    /// Takes cost in bucks or coins, then calls onPaid; true once paid. Too little money opens the
+    /// screen that sells that currency and spends nothing.
     /// </summary>
-    public void SpendMoney(int cost, bool useBucks, EventDelegate.Callback onPaid)
+    public bool SpendMoney(int cost, bool useBucks, EventDelegate.Callback onPaid)
     {
         if ((useBucks ? Bucks : Coins) < cost)
         {
             new DalteRex.Intent(useBucks ? App.BUY_BUCKS_URI : App.BUY_COINS_URI).OpenMask().DialogTween().Go();
-            return;
+            return false;
         }
         if (useBucks)
         {
@@ -478,6 +478,7 @@ public class Player : ASModel<Player>
         {
             onPaid();
         }
+        return true;
     }
     #endregion
 
