@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.IO;
 using DalteRex;
 using UnityEngine;
@@ -51,19 +50,9 @@ namespace Game.Tests
         /// <summary>Turns the reel clockwise while the tension is below the high bar and lets go above it.</summary>
         static void ReelIn(Runner.Game game)
         {
-            string handle = App.FISHING_URI + "/ReelHandle";
-            var ui = DMApp.GetUIHolder<FishingUIHolder>();
             bool holding = false;
             for (int i = 0; i < 3000 && State == FishingState.BAITED; i++)
-            {
-                bool reel = FishingData.LineTensionRate < GlobalConfig.Data().HighTensionbar;
-                if (reel != holding) game.Command((reel ? "press " : "release ") + handle);
-                holding = reel;
-                if (!reel) { game.Command("wait 0.1"); continue; }
-                Vector3 p = ui.ReelHandle.transform.localPosition - ui.ReelBg.transform.localPosition;
-                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y) / 20f;
-                game.Command(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", handle, p.y / r, -p.x / r));
-            }
+                Reeling.Step(game, ref holding);
         }
 
         [Fact]

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.IO;
 using DalteRex;
 using UnityEngine;
@@ -61,17 +60,10 @@ namespace Game.Tests
             game.Command("release " + App.FISHING_URI + "/CastButton");
             WaitWhile(game, () => State != FishingState.BAITED && State != FishingState.MISSED);
             string handle = App.FISHING_URI + "/ReelHandle";
-            var ui = DMApp.GetUIHolder<FishingUIHolder>();
             bool holding = false;
             for (int i = 0; i < 3000 && State == FishingState.BAITED; i++)
             {
-                bool reel = FishingData.LineTensionRate < GlobalConfig.Data().HighTensionbar;
-                if (reel != holding) game.Command((reel ? "press " : "release ") + handle);
-                holding = reel;
-                if (!reel) { game.Command("wait 0.1"); continue; }
-                Vector3 p = ui.ReelHandle.transform.localPosition - ui.ReelBg.transform.localPosition;
-                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y) / 20f;
-                game.Command(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", handle, p.y / r, -p.x / r));
+                Reeling.Step(game, ref holding);
             }
             if (holding) game.Command("release " + handle);
             bool caught = State == FishingState.CATCH;

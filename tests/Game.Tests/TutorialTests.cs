@@ -1,5 +1,4 @@
 using System;
-using System.Globalization;
 using System.IO;
 using DalteRex;
 using UnityEngine;
@@ -38,17 +37,10 @@ namespace Game.Tests
         static void ReelThenTap(Runner.Game game, string path)
         {
             string handle = App.FISHING_URI + "/ReelHandle";
-            var ui = DMApp.GetUIHolder<FishingUIHolder>();
             bool holding = false;
             for (int i = 0; i < 3000 && !Runner.Game.Find(path); i++)
             {
-                bool reel = FishingData.LineTensionRate < GlobalConfig.Data().HighTensionbar && Runner.Game.Find(handle);
-                if (reel != holding) game.Command((reel ? "press " : "release ") + handle);
-                holding = reel;
-                if (!reel) { game.Command("wait 0.1"); continue; }
-                Vector3 p = ui.ReelHandle.transform.localPosition - ui.ReelBg.transform.localPosition;
-                float r = Mathf.Sqrt(p.x * p.x + p.y * p.y) / 20f;
-                game.Command(string.Format(CultureInfo.InvariantCulture, "drag {0} {1} {2}", handle, p.y / r, -p.x / r));
+                Reeling.Step(game, ref holding, Runner.Game.Find(handle));
             }
             if (holding) game.Command("release " + handle);
             Tap(game, path);
