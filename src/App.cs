@@ -218,7 +218,6 @@ public class App : DMApp
 		DMixr.Instance.RegisterUI<DailyBonusUIHolder> (DAILY_BONUS_URI);
 		DMixr.Instance.RegisterUI<LimitedTimeUIHolder> (LIMITED_TIME_URI);
 		DMixr.Instance.RegisterUI<RateUsUIHolder> (RATE_US_URI);
-		DMixr.Instance.RegisterUI<MenuUIHolder> (MENU_URI);
 		DMixr.Instance.RegisterUI<FreeCoinsGiftUIHolder> (FREE_COINS_GIFT_URI);
 		DMixr.Instance.RegisterUI<MissionUIHolder> (MISSION_URI);
 		DMixr.Instance.RegisterUI<MissionDetailUIHolder> (MISSION_DETAIL_URI);

@@ -164,74 +164,7 @@ public class BuyEnergyUIHolder : BaseUIHolder
                 }.Launch().LoadLevel();
             }
         };
-        this.Btn_PayBucks_NoDouble.GetComponent<UIEventListener>().onClick = delegate(GameObject go)
-        {
-            SoundManager.Instance.PlayButton();
-            Special t = PropType<Special>.FindByPropID(this.Special_UID);
-            if (Player.CurrentPlayer().IsEnoughBucks(t.NumCurrency))
-            {
-                if (GlobalConfig.Data().InappIsOpen)
-                {
-                    AndroidJavaManager.Purchased += delegate(SKU_ID e)
-                    {
-                        if (!string.IsNullOrEmpty(e.ToString()))
-                        {
-                            Player.CurrentPlayer().Buy(t);
-                            if (App.IsFishingScene())
-                            {
-                                new Intent(UIDispatcher.Instance.GetUriInCallRecords(1)).CloseAll().DialogTween().Go();
-                            }
-                            else
-                            {
-                                this.Back(1, false);
-                            }
-                            SoundManager.Instance.PlayPurchased();
-                            MessageBU.Buybucks(t.UiName, t.NumCurrency.ToString(), 1.ToString(), string.Empty);
-                        }
-                    };
-                    if (!GlobalConfig.Data().OpenCheatRecharge)
-                    {
-                        AndroidJavaManager.Purchase(SKU_ID.bucks099);
-                        return;
-                    }
-                    Player.CurrentPlayer().Buy(t);
-                    if (App.IsFishingScene())
-                    {
-                        new Intent(UIDispatcher.Instance.GetUriInCallRecords(1)).CloseAll().DialogTween().Go();
-                    }
-                    else
-                    {
-                        this.Back(1, false);
-                    }
-                    SoundManager.Instance.PlayPurchased();
-                    MessageBU.Buybucks(t.UiName, t.NumCurrency.ToString(), 1.ToString(), string.Empty);
-                    return;
-                }
-                else
-                {
-                    Player.CurrentPlayer().Buy(t);
-                    if (App.IsFishingScene())
-                    {
-                        new Intent(UIDispatcher.Instance.GetUriInCallRecords(1)).CloseAll().DialogTween().Go();
-                    }
-                    else
-                    {
-                        this.Back(1, false);
-                    }
-                    SoundManager.Instance.PlayPurchased();
-                }
-            }
-            else
-            {
-                new IntentWithData(GoType.to, App.BUY_BUCKS_URI)
-                {
-                    IntentData =
-                    {
-                        { "type", "energy" }
-                    }
-                }.Launch().LoadLevel();
-            }
-        };
+        this.Btn_PayBucks_NoDouble.GetComponent<UIEventListener>().onClick = this.Btn_PayBucks_HaveDouble.GetComponent<UIEventListener>().onClick;
         this.Close.GetComponent<UIEventListener>().onClick = delegate(GameObject go)
         {
             if (App.IsMainScene())

@@ -316,7 +316,7 @@ public class FishInfoUIHolder : BaseUIHolder
             KeepCoin.Hide();
             ReleaseCoin.Hide();
             ReleaseXp.Hide();
-            ReleaseCoin.Hide();
+            ReleaseCoinNum.Hide();
 
 
             Blue1.Hide();

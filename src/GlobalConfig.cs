@@ -56,7 +56,9 @@ public class GlobalConfig
 	public float T_ReelRush = 5f;
 	public float T_LineBreak = 1f;
 	public float T_LowTensionMissed = 3f;
-	public float DynamicMissedDistCoef = 1.5f;
+	// The shortest cast lands at DistMinCoef (0.5) of the line, so at 2 the fish is missed this way
+	// only past the line's length, where the tutorial (IsNoRunAway) holds it: no miss in the tutorial.
+	public float DynamicMissedDistCoef = 2f;
 	public int NReelDynamicMissed = 3;
 	public float LineReelQuotient = 25f;
 	public int NReelForceMissed = 10;

@@ -45,17 +45,14 @@ namespace DalteRex {
 			}
 
 			stack.Push(uri);
-			if(!intent.IsNoRecord){
-				callRecords.Push(uri);
-			}
+			record(uri, intent);
 
-			// 分配攝像機
+			// 分配攝像機; its input (UICamera) comes on once the panel has finished opening
 			uiHolder.uiCamera = uiCameras.Count > 0 ? uiCameras.Pop() : null;
 			uiHolder.cameraFor3d = cameraFor3ds.Count > 0 ? cameraFor3ds.Pop() : null;
 			if(uiHolder.uiCamera != null){
 				NGUITools.SetLayer(uiHolder.gameObject, LayerMask.NameToLayer(uiHolder.uiCamera.Item1));
 				uiHolder.uiCamera.Item2.camera.enabled = true;
-				uiHolder.uiCamera.Item2.GetComponent<UICamera>().enabled = true;
 			}
 			if(uiHolder.cameraFor3d != null){
 				uiHolder.cameraFor3d.Item2.camera.enabled = true;
@@ -101,14 +98,7 @@ namespace DalteRex {
 				closePanel(stack.Pop(), intent);
 			}
 
-			// 回到紀錄中的位置，連續返回才能一路往回走
-			if(callRecords.Contains(uri)){
-				while(callRecords.Peek() != uri){
-					callRecords.Pop();
-				}
-			} else if(!intent.IsNoRecord){
-				callRecords.Push(uri);
-			}
+			record(uri, intent);
 
 			uiHolders[uri].OnResume();
 
@@ -116,6 +106,20 @@ namespace DalteRex {
 				EnableUIHoldersInStackWhenSomething();
 				applyDisableAll(intent);
 				tryRelease();
+			}
+		}
+
+		/// <summary>
+		/// 回到紀錄中的位置，連續返回才能一路往回走: a screen opened again takes its earlier place in
+		/// the records.
+		/// </summary>
+		private void record(string uri, Intent intent){
+			if(callRecords.Contains(uri)){
+				while(callRecords.Peek() != uri){
+					callRecords.Pop();
+				}
+			} else if(!intent.IsNoRecord){
+				callRecords.Push(uri);
 			}
 		}
 
@@ -163,6 +167,9 @@ namespace DalteRex {
 			if(openFinished && pendingCloseTweens <= 0 && stack.Count > 0){
 				EnableUIHoldersInStackWhenSomething();
 				applyDisableAll(cIntent);
+			} else if(!openFinished){
+				// UIBasePlay's reverse callback turned the stack's input on; it waits for the open
+				EnableUIHoldersInStack(false);
 			}
 			tryRelease();
 		}
