@@ -28,6 +28,14 @@ public class UIScrollView : MonoBehaviour
     {
         MoveRelative(mStart - transform.localPosition);
     }
+
+    // A finger's drag moves the content with it, along the rows' direction when a wrap lays them out.
+    void OnDrag(Vector2 delta)
+    {
+        UIWrapContent[] wraps = GetComponentsInChildren<UIWrapContent>();
+        if (wraps.Length > 0) delta = wraps[0].vertical ? new Vector2(0, delta.y) : new Vector2(delta.x, 0);
+        MoveRelative(new Vector3(delta.x, delta.y, 0));
+    }
 }
 
 public class SpringPanel : MonoBehaviour
@@ -82,7 +90,7 @@ public class UIWrapContent : MonoBehaviour
 
     UIPanel mPanel;
 
-    bool vertical { get { return minIndex < 0; } }
+    internal bool vertical { get { return minIndex < 0; } }
     float cell { get { return vertical ? cellHeight : cellWidth; } }
 
     // Children still piled on one cell (as blank placeholders are) are laid out from cell 0.

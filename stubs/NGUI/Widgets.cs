@@ -23,12 +23,17 @@ public class UIWidget : UIRect
 
 public class UIBasicSprite : UIWidget
 {
+    public enum Type { Simple, Filled }
+
+    // The prefabs' sprites are blank placeholders: one whose fill the code sets is a filled one, as its asset's would be.
+    public Type type = Type.Simple;
+
     float mFillAmount = 1f;
 
     public float fillAmount
     {
         get { return mFillAmount; }
-        set { mFillAmount = Mathf.Clamp01(value); }
+        set { mFillAmount = Mathf.Clamp01(value); type = Type.Filled; }
     }
 }
 

@@ -26,8 +26,24 @@ namespace Runner
             { App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture", App.TAG_TUT_FishingSpot_SpotPicture },
             { App.FISHING_URI + "/CastButton", App.TAG_TUT_Fishing_CastButton },
         };
-        // and objects that sit inside another one the code hides
-        static readonly string[] nested = { App.TUTORIAL_URI + "/ContentBox/ContentText", App.TUTORIAL_URI + "/ContentBox/Btn_Continue" };
+        // and objects that sit inside another one the code hides; "*" is each row of a list
+        static readonly string[] nested =
+        {
+            App.TUTORIAL_URI + "/ContentBox/ContentText", App.TUTORIAL_URI + "/ContentBox/Btn_Continue",
+            App.BUY_ENERGY_URI + "/HaveDouble/Btn_PayBucks_Double_HaveDouble/PayBucksText_Double_HaveDouble",
+            App.BUY_ENERGY_URI + "/HaveDouble/Btn_PayBucks_HaveDouble/PayBucksText_HaveDouble",
+            App.BUY_ENERGY_URI + "/NoDouble/Btn_PayBucks_NoDouble/PayBucksText_NoDouble",
+            App.FISHING_SPOT_URI + "/DailyBonus/DailyBonusText", App.FISHING_SPOT_URI + "/LimitedTimeOffer/LimitedTimeText",
+            App.FISHING_URI + "/CastGrade/CastGreat", App.FISHING_URI + "/CastGrade/CastGood", App.FISHING_URI + "/CastGrade/CastText",
+            // prices inside the buttons that ViewHelper.SelectCurrencyButton shows one of
+            App.TACKLE_INFORMATION_URI + "/Btn_PayCoins/PayCoinsText", App.TACKLE_INFORMATION_URI + "/Btn_PayBucks/PayBucksText",
+            App.TACKLE_SELL_URI + "/ShowCoins/ShowCoinsText", App.TACKLE_SELL_URI + "/ShowBucks/ShowBucksText",
+            App.SHOP_PACKAGE_DETAIL_URI + "/BigPayCoins/PayCoinsText", App.SHOP_PACKAGE_DETAIL_URI + "/BigPayBucks/PayBucksText",
+            App.SHOP_PACKAGE_DETAIL_URI + "/ListView/UIWrap/*/ShowCoins/ShowCoinsText", App.SHOP_PACKAGE_DETAIL_URI + "/ListView/UIWrap/*/ShowBucks/ShowBucksText",
+            App.SHOP_DETAIL_OF_PACKAGE_URI + "/ListView/UIWrap/*/ShowCoins/ShowCoinsText", App.SHOP_DETAIL_OF_PACKAGE_URI + "/ListView/UIWrap/*/ShowBucks/ShowBucksText",
+            App.SHOP_DETAIL_OF_SPECIAL_URI + "/ListView/UIWrap/*/Btn_PayCoins/PayCoinsText", App.SHOP_DETAIL_OF_SPECIAL_URI + "/ListView/UIWrap/*/Btn_PayBucks/PayBucksText",
+            App.SHOP_DETAIL_URI + "/ListView/UIWrap/*/Btn_PayCoins/PayCoinsText", App.SHOP_DETAIL_URI + "/ListView/UIWrap/*/Btn_PayBucks/PayBucksText",
+        };
 
         public bool Quit { get; private set; }
 
@@ -138,7 +154,8 @@ namespace Runner
                 var child = PanelChild(refs, t.Key);
                 if (child) child.gameObject.tag = t.Value;
             }
-            foreach (var n in nested) PanelChild(refs, n);
+            foreach (var n in nested)
+                for (int i = 0; i < (n.Contains("/*/") ? WrapItems : 1); i++) PanelChild(refs, n.Replace("*", i.ToString()));
         }
 
         /// <summary>The child at "panel/path" of this scene's panels, made as the panel's prefab holds it.</summary>
@@ -170,7 +187,7 @@ namespace Runner
             go.SetActive(false);
             go.AddComponent<UIPanel>();
             go.AddComponent<UIPanelPlay>();
-            // a list's items are in its prefab: a few blank ones under each bound wrap, in the screen's ListView
+            // a list's items are in its prefab: a few blank ones under each bound wrap, in the screen's ListView, which scrolls
             var holder = UIDispatcher.Instance.GetUIHolder(uri).GetType();
             var fields = holder.GetFields().Where(f => f.IsDefined(typeof(Binding), true)).ToList();
             bool listView = fields.Any(f => BoundName(f) == "ListView");
@@ -178,6 +195,7 @@ namespace Runner
             {
                 var wrap = go.transform.Find((listView ? "ListView/" : "") + BoundName(f)).gameObject;
                 wrap.AddComponent<UIWrapContent>();
+                wrap.transform.parent.GetComponent<UIScrollView>();
                 for (int i = 0; i < WrapItems; i++) Placeholder(i.ToString(), wrap);
             }
             return go;
@@ -238,7 +256,7 @@ namespace Runner
                 {
                     case "tap": return Send(parts, "OnClick", null, true);
                     case "press": return Send(parts, "OnPress", true, false);
-                    case "release": return Send(parts, "OnPress", false, true);
+                    case "release": return Send(parts, "OnPress", false, false);
                     case "drag":
                         if (parts.Length != 4) return "usage: drag PATH DX DY";
                         return Send(parts, "OnDrag", new Vector2(Num(parts[2]), Num(parts[3])), false);
@@ -270,10 +288,24 @@ namespace Runner
             if (parts.Length < 2) return "usage: " + parts[0] + " PATH";
             var go = Find(parts[1]);
             if (go == null) return "no active object at " + parts[1];
+            // a screen takes touches through its camera's UICamera, which the game turns off while it changes screens or masks it
+            var camera = UIDispatcher.Instance.GetUIHolder(parts[1].Split('/')[0]).uiCamera;
+            if (camera == null || !camera.Item2.GetComponent<UICamera>().enabled) return parts[1].Split('/')[0] + " takes no input now";
             go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
+            // a row's drag scrolls its list, as the UIDragScrollView on a prefab's rows does
+            var list = message == "OnDrag" ? ListOf(go.transform.parent) : null;
+            if (list) list.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
             if (settle) Settle();
             else PlayerLoop.Frame();
             return "";
+        }
+
+        // The nearest list at or above t, found without creating one on a placeholder.
+        static GameObject ListOf(Transform t)
+        {
+            for (; t != null; t = t.parent)
+                if (t.GetComponentsInChildren<UIScrollView>(true).Any(s => s.transform == t)) return t.gameObject;
+            return null;
         }
 
         /// <summary>An active object named by its panel and the path below it, e.g. BuyCoins/1d99.</summary>
@@ -287,7 +319,7 @@ namespace Runner
             return t && t.gameObject.activeInHierarchy ? t.gameObject : null;
         }
 
-        /// <summary>The scene, the open screens (top first) and, on each, every active label, sprite and button.</summary>
+        /// <summary>The scene, the open screens (top first) and, on each, every active label, sprite, fill and button, and the bare objects shown.</summary>
         public string Screen()
         {
             var sb = new StringBuilder();
@@ -319,9 +351,12 @@ namespace Runner
                     var button = c as UIEventListener;
                     if (label && !string.IsNullOrEmpty(label.text)) items.Add("\"" + label.text + "\"");
                     if (sprite && !string.IsNullOrEmpty(sprite.spriteName)) items.Add("[" + sprite.spriteName + "]");
+                    if (sprite && sprite.type == UIBasicSprite.Type.Filled) items.Add("fill " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
                     if (button && (button.onClick != null || button.onPress != null)) items.Add("(button)");
                 }
-                if (items.Count > 0) sb.Append("  ").Append(PathOf(go.transform, panel, uri)).Append(' ').Append(string.Join(" ", items)).Append('\n');
+                // an object that shows nothing readable and holds nothing shown is named alone: a banner, a flag
+                bool bare = items.Count == 0 && !go.transform.Cast<Transform>().Any(c => c.gameObject.activeSelf);
+                if (items.Count > 0 || bare) sb.Append("  ").Append(PathOf(go.transform, panel, uri)).Append(items.Count > 0 ? " " : "").Append(string.Join(" ", items)).Append('\n');
             }
         }
 

@@ -60,7 +60,7 @@ namespace Game.Tests
             Assert.Equal(coins, p.Coins);
 
             game.Command("tap FreeFishing/Btn_AddEnergy");
-            game.Command("tap BuyEnergy/Btn_PayBucks_HaveDouble");
+            game.Command("tap BuyEnergy/HaveDouble/Btn_PayBucks_HaveDouble");
             Assert.Equal(App.BUY_BUCKS_URI, UIDispatcher.Instance.CurrentUri);
             Assert.Equal("energy", DMApp.GetUIHolder<BuyBucksUIHolder>().LastIntent.GetData("type"));
             Assert.Equal(3, p.PlayerEnergy);
@@ -99,7 +99,7 @@ namespace Game.Tests
             var game = Boot(3, 30, TextWriter.Null);
             var p = Player.CurrentPlayer();
             game.Command("tap FreeFishing/Btn_AddEnergy");
-            Paying(() => game.Command("tap BuyEnergy/Btn_PayBucks_HaveDouble"));
+            Paying(() => game.Command("tap BuyEnergy/HaveDouble/Btn_PayBucks_HaveDouble"));
             Assert.Equal(p.EnergyLimit, p.PlayerEnergy);
             Assert.Equal(25, p.Bucks);
 
@@ -107,7 +107,7 @@ namespace Game.Tests
             p = Player.CurrentPlayer();
             int limit = p.EnergyLimit;
             game.Command("tap FreeFishing/Btn_AddEnergy");
-            Paying(() => game.Command("tap BuyEnergy/Btn_PayBucks_Double_HaveDouble"));
+            Paying(() => game.Command("tap BuyEnergy/HaveDouble/Btn_PayBucks_Double_HaveDouble"));
             Assert.Equal(2 * limit, p.EnergyLimit);
             Assert.True(PropType<Special>.FindByPropID("Special_1").Has);
         }

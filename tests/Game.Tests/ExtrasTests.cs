@@ -155,7 +155,7 @@ namespace Game.Tests
             // half a minute past its first hour
             PlayerPrefs.SetString(LimitedTimeOffer.LimitedTimeOffer_StartTime_Key, (TimeHelper.UnixTimeNow() - 3630).ToString());
             game.Command("wait 1");
-            Assert.Contains("FishingSpot/LimitedTimeText \"46:59:", game.Command("screen"));
+            Assert.Contains("FishingSpot/LimitedTimeOffer/LimitedTimeText \"46:59:", game.Command("screen"));
 
             var player = Player.CurrentPlayer();
             player.ChangeBucks(30);

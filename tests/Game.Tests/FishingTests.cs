@@ -39,6 +39,7 @@ namespace Game.Tests
             game.Command("press " + App.FISHING_URI + "/CastButton");
             game.Command("wait 0.5");
             game.Command("release " + App.FISHING_URI + "/CastButton");
+            game.Settle();
         }
 
         static void WaitFor(Runner.Game game, FishingState state)

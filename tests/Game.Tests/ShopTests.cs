@@ -33,7 +33,7 @@ namespace Game.Tests
             P.ChangeCoins(1000 - P.Coins);
             Tap(g, App.FREE_FISHING_URI, "4_Shop", App.SHOP_URI, "Rod");
             Assert.Contains("ListView/UIWrap/0/PropName \"Basic Rod\"", g.Screen());
-            Assert.Contains("ListView/UIWrap/0/PayCoinsText \"500\"", g.Screen());
+            Assert.Contains("ListView/UIWrap/0/Btn_PayCoins/PayCoinsText \"500\"", g.Screen());
 
             Tap(g, App.SHOP_DETAIL_URI, "ListView/UIWrap/0/Btn_PayCoins");
             Assert.Equal(500, P.Coins);
