@@ -344,7 +344,10 @@ namespace Runner
             foreach (var go in seen)
             {
                 var items = new List<string>();
-                foreach (var c in all.Where(c => c.gameObject == go))
+                var own = all.Where(c => c.gameObject == go).ToList();
+                // a widget faded out shows nothing
+                if (own.Any(c => c is UIWidget && ((UIWidget)c).alpha == 0)) continue;
+                foreach (var c in own)
                 {
                     var label = c as UILabel;
                     var sprite = c as UISprite;

@@ -94,7 +94,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PaidRefillFillsEnergyForItsBucksAndTheBadgeDoublesTheLimit()
+        public void PaidRefillFillsEnergyForItsBucksTheBadgeDoublesTheLimitAndItsOwnersButtonRefills()
         {
             var game = Boot(3, 30, TextWriter.Null);
             var p = Player.CurrentPlayer();
@@ -110,6 +110,23 @@ namespace Game.Tests
             Paying(() => game.Command("tap BuyEnergy/HaveDouble/Btn_PayBucks_Double_HaveDouble"));
             Assert.Equal(2 * limit, p.EnergyLimit);
             Assert.True(PropType<Special>.FindByPropID("Special_1").Has);
+
+            // the badge owner's one button refills: billing is asked, and only a paid purchase refills
+            var log = new StringWriter();
+            game = Boot(3, 10, log);
+            p = Player.CurrentPlayer();
+            p.Buy(PropType<Special>.FindByPropID("Special_1"));
+            limit = p.EnergyLimit;
+            game.Command("tap FreeFishing/Btn_AddEnergy");
+            Assert.Contains("BuyEnergy/NoDouble/Btn_PayBucks_NoDouble/PayBucksText_NoDouble \"5\"", game.Command("screen"));
+            game.Command("tap BuyEnergy/NoDouble/Btn_PayBucks_NoDouble");
+            Assert.Contains("purchase bucks099: unpaid", log.ToString());
+            Assert.Equal(App.BUY_ENERGY_URI, UIDispatcher.Instance.CurrentUri);
+            Assert.Equal(3, p.PlayerEnergy);
+            Paying(() => game.Command("tap BuyEnergy/NoDouble/Btn_PayBucks_NoDouble"));
+            Assert.Equal(limit, p.PlayerEnergy);
+            Assert.Equal(limit, p.EnergyLimit);
+            Assert.Equal(5, p.Bucks);
         }
     }
 }

@@ -71,9 +71,12 @@ namespace Game.Tests
             WaitFor(game, FishingState.BAITED);
             ReelIn(game);
             Assert.Equal(FishingState.CATCH, State);
-            game.Command("wait 3");
-            Assert.Equal(FishingState.SHOW_FISH, State);
+            for (int i = 0; i < 50 && Screens(game) != App.FISH_INFO_URI; i++) game.Command("wait 0.1");
             Assert.Equal(App.FISH_INFO_URI, Screens(game));
+            // Fish Info takes Keep once it has opened, and once only
+            Assert.Equal(App.FISH_INFO_URI + " takes no input now", game.Command("tap " + App.FISH_INFO_URI + "/Keep"));
+            game.Settle();
+            Assert.Equal(FishingState.SHOW_FISH, State);
             var fish = (FishType)FishingData.BaitedThing;
             string screen = game.Command("screen");
             Assert.Contains("FishName \"" + fish.Name + "\"", screen);
@@ -81,8 +84,9 @@ namespace Game.Tests
             int keepCoins = int.Parse(DMApp.GetUIHolder<FishInfoUIHolder>().KeepCoinNum.UILabel().text);
 
             game.Command("tap " + App.FISH_INFO_URI + "/Keep");
+            game.Command("tap " + App.FISH_INFO_URI + "/Keep");
             Assert.Equal(coins + keepCoins, player.Coins);
-            Assert.Equal(fish.UID, Aquarium.GetUsedAquarium()[0].FishTypeUID);
+            Assert.Equal(fish.UID, Assert.Single(Aquarium.GetUsedAquarium()).FishTypeUID);
             Assert.Equal(FishingState.IDLE, State);
             Assert.Equal(App.FISHING_URI, Screens(game));
         }
@@ -101,6 +105,34 @@ namespace Game.Tests
                 Assert.Equal(thing is FishType, info.Release.activeSelf);
                 game.Command("tap " + App.FISH_INFO_URI + "/Keep");
             }
+        }
+
+        [Fact]
+        public void AUsedUpBaitIsSwitchedFromTackleCheckAndCloseReturnsToFishing()
+        {
+            var game = GoFishing(2);
+            var player = Player.CurrentPlayer();
+            var used = (BaitLure)player.Buy(PropType<BaitLureType>.FindByPropID("BaitLure_3"));
+            var other = (BaitLure)player.Buy(PropType<BaitLureType>.FindByPropID("BaitLure_4"));
+            used.Num = 0;
+            used.Save();
+            player.Equip(used);
+            int left = other.Num;
+
+            Cast(game);
+            Assert.Equal(App.TACKLE_CHECK_URI, Screens(game));
+            game.Command("tap " + App.TACKLE_CHECK_URI + "/SwitchTackle");
+            Assert.Equal(App.TACKLE_DETAIL_URI, Screens(game));
+            game.Command("tap " + App.TACKLE_DETAIL_URI + "/ListView/UIWrap/2/Equip");
+            Assert.Equal("BaitLure_4", player.GetCurrent<BaitLure>().TypePropID);
+            game.Command("tap " + App.TACKLE_DETAIL_URI + "/Close");
+            Assert.Equal(App.TACKLE_CHECK_URI, Screens(game));
+            game.Command("tap " + App.TACKLE_CHECK_URI + "/Close");
+            Assert.Equal(App.FISHING_URI, Screens(game));
+
+            Cast(game);
+            WaitFor(game, FishingState.WAITING);
+            Assert.Equal(left - 1, player.GetCurrent<BaitLure>().Num);
         }
 
         [Fact]

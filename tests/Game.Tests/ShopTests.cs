@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using DalteRex;
 using UnityEngine;
 using Xunit;
@@ -44,6 +45,26 @@ namespace Game.Tests
             Assert.Equal(500, P.Coins);
             Assert.False(PropType<RodType>.FindByPropID("Rod_4").Haved());
             Assert.Equal(App.BUY_COINS_URI, DMApp.GetCurrentUIHolder().Uri);
+        }
+
+        [Fact]
+        public void DraggingTheListBringsItsLaterRowsToBeBought()
+        {
+            var g = Start();
+            P.ChangeCoins(100000 - P.Coins);
+            Tap(g, App.FREE_FISHING_URI, "4_Shop", App.SHOP_URI, "Rod");
+            var rods = AttritorType.DirectGetAllWithoutDefault(typeof(RodType));
+            var sixth = (RodType)rods[5];
+            Assert.DoesNotContain("\"" + sixth.Name + "\"", g.Screen());
+
+            // a finger drags a row up by two rows' height, then the list itself by two more
+            int row = DMApp.GetUIHolder<ShopDetailUIHolder>().UIWrap.cellHeight;
+            Assert.Equal("", g.Command("drag " + App.SHOP_DETAIL_URI + "/ListView/UIWrap/2 0 " + 2 * row));
+            Assert.Equal("", g.Command("drag " + App.SHOP_DETAIL_URI + "/ListView 0 " + 2 * row));
+            string line = g.Screen().Split('\n').Single(l => l.EndsWith("PropName \"" + sixth.Name + "\""));
+            string rowPath = line.Trim().Substring(0, line.Trim().Length - ("/PropName \"" + sixth.Name + "\"").Length);
+            Tap(g, rowPath, "Btn_PayCoins");
+            Assert.True(sixth.Haved());
         }
 
         [Fact]

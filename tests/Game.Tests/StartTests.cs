@@ -30,6 +30,14 @@ namespace Game.Tests
             var game = Runner.Game.Boot(saves);
             Assert.Equal("FishingSpot > FreeFishing", Screens(game));
 
+            // a masked dialog takes the touches: the lobby under it gets none
+            Player.CurrentPlayer().AddEnergy(-1);
+            Assert.Equal("", game.Command("tap FreeFishing/Btn_AddEnergy"));
+            Assert.Equal("BuyEnergy > FishingSpot > FreeFishing", Screens(game));
+            Assert.Equal("FreeFishing takes no input now", game.Command("tap FreeFishing/7_Trophy"));
+            Assert.Equal("BuyEnergy > FishingSpot > FreeFishing", Screens(game));
+            game.Command("tap BuyEnergy/Close");
+
             Assert.Equal("", game.Command("tap FreeFishing/7_Trophy"));
             Assert.Equal("Trophy > FreeFishing", Screens(game));
 
@@ -41,6 +49,7 @@ namespace Game.Tests
 
             Assert.Equal("no active object at BuyCoins/Close", game.Command("tap BuyCoins/Close"));
             Assert.Equal("Trophy > FreeFishing", Screens(game));
+
         }
 
         [Fact]

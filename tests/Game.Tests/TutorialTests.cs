@@ -33,8 +33,8 @@ namespace Game.Tests
             Assert.Equal(hint, Hint(game));
         }
 
-        /// <summary>Turns the reel, letting go while the tension is high, until the step's target shows; then taps it.</summary>
-        static void ReelThenTap(Runner.Game game, string path)
+        /// <summary>Turns the reel, letting go while the tension is high, until the step's target shows; then lets go for letGo seconds and taps it.</summary>
+        static void ReelThenTap(Runner.Game game, string path, int letGo = 0)
         {
             string handle = App.FISHING_URI + "/ReelHandle";
             bool holding = false;
@@ -43,6 +43,7 @@ namespace Game.Tests
                 Reeling.Step(game, ref holding, Runner.Game.Find(handle));
             }
             if (holding) game.Command("release " + handle);
+            game.Command("wait " + letGo);
             Tap(game, path);
         }
 
@@ -65,7 +66,7 @@ namespace Game.Tests
             ReelThenTap(game, "Tutorial/ContentBox/Btn_Continue");      // to the high tension, then let go
             WaitForHint(game, "\"The line tension is low. Reel in again!\"");
             ReelThenTap(game, "Tutorial/ContentBox/Btn_Continue");      // to the first reel sign
-            ReelThenTap(game, "Tutorial/9Fishing");                     // three signs: the reel rush
+            ReelThenTap(game, "Tutorial/9Fishing", 10);                 // three signs: the reel rush, once the fish has the whole line
             ReelThenTap(game, "Tutorial/11FishInfo");                   // landed: keep it
             Assert.Equal("Fish_1", Aquarium.GetUsedAquarium()[0].FishTypeUID);
             Assert.False(TutorialUIHolder.NoCatch || TutorialUIHolder.NoRush || TutorialUIHolder.IsNoRunAway);
