@@ -35,6 +35,8 @@ namespace Runner
             App.BUY_ENERGY_URI + "/NoDouble/Btn_PayBucks_NoDouble/PayBucksText_NoDouble",
             App.FISHING_SPOT_URI + "/DailyBonus/DailyBonusText", App.FISHING_SPOT_URI + "/LimitedTimeOffer/LimitedTimeText",
             App.FISHING_URI + "/CastGrade/CastGreat", App.FISHING_URI + "/CastGrade/CastGood", App.FISHING_URI + "/CastGrade/CastText",
+            App.FISHING_URI + "/FishProgressBg/StrengthDark", App.FISHING_URI + "/FishProgressBg/StrengthProgress",
+            App.FISHING_URI + "/LineProgressBg/TensionDark", App.FISHING_URI + "/LineProgressBg/TensionProgress",
             // prices inside the buttons that ViewHelper.SelectCurrencyButton shows one of
             App.TACKLE_INFORMATION_URI + "/Btn_PayCoins/PayCoinsText", App.TACKLE_INFORMATION_URI + "/Btn_PayBucks/PayBucksText",
             App.TACKLE_SELL_URI + "/ShowCoins/ShowCoinsText", App.TACKLE_SELL_URI + "/ShowBucks/ShowBucksText",
@@ -357,8 +359,8 @@ namespace Runner
                     if (sprite && sprite.type == UIBasicSprite.Type.Filled) items.Add("fill " + sprite.fillAmount.ToString("0.00", CultureInfo.InvariantCulture));
                     if (button && (button.onClick != null || button.onPress != null)) items.Add("(button)");
                 }
-                // an object that shows nothing readable and holds nothing shown is named alone: a banner, a flag
-                bool bare = items.Count == 0 && !go.transform.Cast<Transform>().Any(c => c.gameObject.activeSelf);
+                // an object that shows nothing readable, is no empty label and holds nothing shown is named alone: a banner, a flag
+                bool bare = items.Count == 0 && !own.Any(c => c is UILabel) && !go.transform.Cast<Transform>().Any(c => c.gameObject.activeSelf);
                 if (items.Count > 0 || bare) sb.Append("  ").Append(PathOf(go.transform, panel, uri)).Append(items.Count > 0 ? " " : "").Append(string.Join(" ", items)).Append('\n');
             }
         }
