@@ -40,7 +40,7 @@ namespace Runner
             // prices inside the buttons that ViewHelper.SelectCurrencyButton shows one of
             App.TACKLE_INFORMATION_URI + "/Btn_PayCoins/PayCoinsText", App.TACKLE_INFORMATION_URI + "/Btn_PayBucks/PayBucksText",
             App.TACKLE_SELL_URI + "/ShowCoins/ShowCoinsText", App.TACKLE_SELL_URI + "/ShowBucks/ShowBucksText",
-            App.SHOP_PACKAGE_DETAIL_URI + "/BigPayCoins/PayCoinsText", App.SHOP_PACKAGE_DETAIL_URI + "/BigPayBucks/PayBucksText",
+            App.SHOP_PACKAGE_DETAIL_URI + "/Btn_BigPayCoins/PayCoinsText", App.SHOP_PACKAGE_DETAIL_URI + "/Btn_BigPayBucks/PayBucksText",
             App.SHOP_PACKAGE_DETAIL_URI + "/ListView/UIWrap/*/ShowCoins/ShowCoinsText", App.SHOP_PACKAGE_DETAIL_URI + "/ListView/UIWrap/*/ShowBucks/ShowBucksText",
             App.SHOP_DETAIL_OF_PACKAGE_URI + "/ListView/UIWrap/*/ShowCoins/ShowCoinsText", App.SHOP_DETAIL_OF_PACKAGE_URI + "/ListView/UIWrap/*/ShowBucks/ShowBucksText",
             App.SHOP_DETAIL_OF_SPECIAL_URI + "/ListView/UIWrap/*/Btn_PayCoins/PayCoinsText", App.SHOP_DETAIL_OF_SPECIAL_URI + "/ListView/UIWrap/*/Btn_PayBucks/PayBucksText",
