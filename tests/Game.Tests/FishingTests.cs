@@ -103,6 +103,7 @@ namespace Game.Tests
                 new Intent(App.FISH_INFO_URI).CloseAll().DialogTween().Go();
                 game.Settle();
                 Assert.Equal(thing is FishType, info.Release.activeSelf);
+                Assert.Equal(thing is FishType, info.ReleaseCoinNum.activeSelf);
                 game.Command("tap " + App.FISH_INFO_URI + "/Keep");
             }
         }
