@@ -291,8 +291,9 @@ namespace Runner
             var go = Find(parts[1]);
             if (go == null) return "no active object at " + parts[1];
             // a screen takes touches through its camera's UICamera, which the game turns off while it changes screens or masks it
-            var camera = UIDispatcher.Instance.GetUIHolder(parts[1].Split('/')[0]).uiCamera;
-            if (camera == null || !camera.Item2.GetComponent<UICamera>().enabled) return parts[1].Split('/')[0] + " takes no input now";
+            string uri = parts[1].Split('/')[0];
+            var camera = UIDispatcher.Instance.GetUIHolder(uri).uiCamera;
+            if (camera == null || !camera.Item2.GetComponent<UICamera>().enabled) return uri + " takes no input now";
             go.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
             // a row's drag scrolls its list, as the UIDragScrollView on a prefab's rows does
             var list = message == "OnDrag" ? ListOf(go.transform.parent) : null;
