@@ -40,6 +40,7 @@ public class AquariumUIHolder : DalteRex.BaseUIHolder
 			this.Close.Show();
 		}
 		this.ListView.UIPanel().depth = this.gameObject.UIPanel().depth + 1;
+		TopOnStart.Reposition("aquarium", this.ListView);
 		this.Refresh();
 		SoundManager.Instance.PlayMenuPopout();
 	}

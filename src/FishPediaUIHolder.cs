@@ -29,6 +29,7 @@ public class FishPediaUIHolder : DalteRex.BaseUIHolder
 		this.UIWrap.minIndex = 1 - this.fishTypes.Count;
 		this.UIWrap.maxIndex = 0;
 		this.ListView.UIPanel().depth = this.gameObject.UIPanel().depth + 1;
+		TopOnStart.Reposition("fishPedia", this.ListView);
 		this.UIWrap.Refresh(true);
 		SoundManager.Instance.PlayMenuPopout();
 	}

@@ -75,6 +75,7 @@ public class UIPanel : UIRect
 
     float mAlpha = 1f;
     Vector2 mClipOffset;
+    Vector4 mClipRange;
 
     public override float alpha
     {
@@ -84,7 +85,12 @@ public class UIPanel : UIRect
 
     public int depth { get; set; }
 
-    public Vector4 clipRange { get; set; }
+    // The clip window as a whole, as TopOnStart places it: setting it drops the offset that scrolling left.
+    public Vector4 clipRange
+    {
+        get { return mClipRange; }
+        set { mClipRange = value; clipOffset = Vector2.zero; }
+    }
 
     public Vector2 clipOffset
     {

@@ -192,6 +192,13 @@ namespace Game.Tests
 
             Tap(game, App.FISH_DETAIL_URI, "Back");
             Assert.Equal(Stack(App.FISH_PEDIA_URI, App.FREE_FISHING_URI), Screens(game));
+
+            // scrolled down, a fish's detail and Back: the book starts again at its first fish
+            Assert.Equal("", game.Command("drag " + App.FISH_PEDIA_URI + "/ListView 0 1000"));
+            Tap(game, App.FISH_PEDIA_URI, "ListView/UIWrap/0");
+            Tap(game, App.FISH_DETAIL_URI, "Back");
+            Assert.Equal("", game.Command("drag " + App.FISH_PEDIA_URI + "/ListView 0 300"));
+            Assert.Contains(App.FISH_PEDIA_URI + "/ListView/UIWrap/0/FishName \"Grouper\"", game.Command("screen"));
         }
     }
 }
