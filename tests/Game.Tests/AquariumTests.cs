@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Commands;
 
 namespace Game.Tests
 {
@@ -22,13 +23,6 @@ namespace Game.Tests
         static void Tap(Runner.Game game, string uri, string path)
         {
             Assert.Equal("", game.Command("tap " + uri + "/" + path));
-        }
-
-        static string Screens(Runner.Game game)
-        {
-            foreach (var line in game.Command("screen").Split('\n'))
-                if (line.StartsWith("screens: ")) return line.Substring(9);
-            return null;
         }
 
         static string Stack(params string[] uris)

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Commands;
 
 namespace Game.Tests
 {
@@ -26,18 +27,6 @@ namespace Game.Tests
             string saves = PlayerPrefs.Folder;
             game.Command("quit");
             return Boot(saves);
-        }
-
-        static void Tap(Runner.Game game, string path)
-        {
-            Assert.Equal("", game.Command("tap " + path));
-        }
-
-        static string Screens(Runner.Game game)
-        {
-            foreach (var line in game.Command("screen").Split('\n'))
-                if (line.StartsWith("screens: ")) return line.Substring(9);
-            return null;
         }
 
         static bool Playing(string source)

@@ -2,18 +2,12 @@ using System.IO;
 using DalteRex;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Commands;
 
 namespace Game.Tests
 {
     public class FishingTests
     {
-        static string Screens(Runner.Game game)
-        {
-            foreach (var line in game.Command("screen").Split('\n'))
-                if (line.StartsWith("screens: ")) return line.Substring(9);
-            return null;
-        }
-
         static FishingState State { get { return FishingStater.Instance.FishingStateSubject.Value; } }
 
         /// <summary>A new player past the tutorial taps the first spot and lands in the Fishing scene.</summary>

@@ -2,19 +2,13 @@ using System.IO;
 using DalteRex;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Commands;
 
 namespace Game.Tests
 {
     public class MissionTests
     {
         const string Row = App.MISSION_URI + "/ListView/UIWrap/";
-
-        static string Screens(Runner.Game game)
-        {
-            foreach (var line in game.Command("screen").Split('\n'))
-                if (line.StartsWith("screens: ")) return line.Substring(9);
-            return null;
-        }
 
         static FishingState State { get { return FishingStater.Instance.FishingStateSubject.Value; } }
 

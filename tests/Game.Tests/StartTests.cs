@@ -1,6 +1,7 @@
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Commands;
 
 namespace Game.Tests
 {
@@ -10,13 +11,6 @@ namespace Game.Tests
         {
             Debug.Out = TextWriter.Null;
             return Path.Combine(Path.GetTempPath(), "start-" + System.Guid.NewGuid());
-        }
-
-        static string Screens(Runner.Game game)
-        {
-            foreach (var line in game.Command("screen").Split('\n'))
-                if (line.StartsWith("screens: ")) return line.Substring(9);
-            return null;
         }
 
         [Fact]

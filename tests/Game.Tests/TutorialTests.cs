@@ -3,23 +3,12 @@ using System.IO;
 using DalteRex;
 using UnityEngine;
 using Xunit;
+using static Game.Tests.Commands;
 
 namespace Game.Tests
 {
     public class TutorialTests
     {
-        static void Tap(Runner.Game game, string path)
-        {
-            Assert.Equal("", game.Command("tap " + path));
-        }
-
-        static string Screens(Runner.Game game)
-        {
-            foreach (var line in game.Command("screen").Split('\n'))
-                if (line.StartsWith("screens: ")) return line.Substring(9);
-            return null;
-        }
-
         static string Hint(Runner.Game game)
         {
             foreach (var line in game.Command("screen").Split('\n'))
