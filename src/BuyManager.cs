@@ -51,11 +51,10 @@ public class BuyManager : MonoBehaviour
                 return;
             if (!App.IsFishingScene())
                 return;
-            // The game is paused before the sCanClick check, so a disabled button still freezes
-            // time without opening a dialog.
-            Time.timeScale = 0;
+            // The game is paused only when a dialog opens, so a disabled button leaves time running.
             if (!sCanClick)
                 return;
+            Time.timeScale = 0;
             new Intent(App.BUY_ENERGY_URI)
                 .CloseAll()
                 .DialogTween()
@@ -67,9 +66,9 @@ public class BuyManager : MonoBehaviour
         {
             if (!App.IsFishingScene())
                 return;
-            Time.timeScale = 0;
             if (!sCanClick)
                 return;
+            Time.timeScale = 0;
             new Intent(App.BUY_BUCKS_URI)
                 .CloseAll()
                 .DialogTween()
@@ -80,9 +79,9 @@ public class BuyManager : MonoBehaviour
         {
             if (!App.IsFishingScene())
                 return;
-            Time.timeScale = 0;
             if (!sCanClick)
                 return;
+            Time.timeScale = 0;
             new Intent(App.BUY_COINS_URI)
                 .CloseAll()
                 .DialogTween()

@@ -98,7 +98,6 @@ public class EnergyIncrement {
                 int over = (int)(now - StartTime) % limitTime;
 
                 if (adds > 1) {
-                    adding = Adding = false;
                     Player.CurrentPlayer().AddEnergy(adds);
                     // The start time is pushed back by the leftover so the partial period is kept
                     // toward the next point.

@@ -736,7 +736,7 @@ public class FishingProcessController : MonoBehaviour
             
         }
         // A closing 1f is added so rounding in the running sum cannot leave a value just below 1
-        // unmatched; the extra slot has no candidate behind it.
+        // unmatched; the extra slot goes to the last candidate.
         intervals.Add(1f);
 
 
@@ -755,7 +755,7 @@ public class FishingProcessController : MonoBehaviour
 
             if (range >= intervals[i] && range < intervals[i + 1])
             {
-                return canBaiteds[i];
+                return canBaiteds[Mathf.Min(i, canBaiteds.Count - 1)];
             }
         }
         return baitedThing;

@@ -127,7 +127,8 @@ public class FloatAnimationManager : StateMachineBehaviour<FloatAnimationManager
                 if (displacementMultiplier > 0)
                 {
                     Vector3 force = -Physics.gravity * (displacementMultiplier - floatGo.rigidbody.velocity.y * bounceDamp);
-                    floatGo.rigidbody.AddForceAtPosition(force, tforce);
+                    // Called once a frame, so the force is scaled to the frame's share of a physics step.
+                    floatGo.rigidbody.AddForceAtPosition(force * (Time.deltaTime / Time.fixedDeltaTime), tforce);
                 }
             }
         }

@@ -58,6 +58,12 @@ public class ListViewMove : MonoBehaviour {
 
 	public void OnScroll (float delta) {
 	}
+	// The press position decides the direction of every move until the next press.
+	public void OnPress (bool pressed) {
+		if (pressed) {
+			pressPosition = transform.localPosition;
+		}
+	}
 	public void OnMove (UIPanel panel) {
 		Vector3 delta = transform.localPosition;
 			if (IsLandscape) {
@@ -169,6 +175,7 @@ public class ListViewMove : MonoBehaviour {
 		if (index >= Num - 1) {
 			index = Num-1;
 		}
+		springToIndex();
 	}
 	public void Prev() {
 		Start();
@@ -176,6 +183,16 @@ public class ListViewMove : MonoBehaviour {
 		if (index <= 0) {
 			index = 0;
 		}
+		springToIndex();
+	}
+	private void springToIndex() {
+		if (IsLandscape) {
+			nowPosition = new Vector3(-index* cellOffset+offset, initPosition.y, initPosition.z);
+		}
+		else {
+			nowPosition = new Vector3(initPosition.x, index* cellOffset+offset, initPosition.z);
+		}
+		SpringPanel.Begin(gameObject, nowPosition, springStrength);
 	}
 
 	/// <summary>

@@ -156,5 +156,6 @@ public class OnListViewMove : MonoBehaviour {
 			OnMoveFinish(index, Num);
 		}
 		nowPosition = new Vector3(-index* cellWidth+offsetX, initPosition.y, initPosition.z);
+		SpringPanel.Begin(gameObject, nowPosition, 14);
 	}
 }

@@ -108,7 +108,7 @@ public partial class ShopPackageDetailUIHolder : BaseUIHolder {
         if (p.IsShowDiff2()) {
             a2.Show();
 
-            if (p.GetArrow1Dirct() == -1)
+            if (p.GetArrow2Dirct() == -1)
             {
                 a2.UISprite().spriteName = "_Public_arrow";
 
@@ -116,7 +116,7 @@ public partial class ShopPackageDetailUIHolder : BaseUIHolder {
                 a2.UISprite().color = Color.red;
                 d2.UILabel().color = Color.red;
             }
-            else if (p.GetArrow1Dirct() == 1)
+            else if (p.GetArrow2Dirct() == 1)
             {
                 a2.UISprite().spriteName = "_Public_arrow";
                 a2.transform.eulerAngles = Vector3.zero;
@@ -139,7 +139,7 @@ public partial class ShopPackageDetailUIHolder : BaseUIHolder {
         if (p.IsShowDiff3())
         {
             a3.Show();
-            if (p.GetArrow1Dirct() == -1)
+            if (p.GetArrow3Dirct() == -1)
             {
                 a3.UISprite().spriteName = "_Public_arrow";
 
@@ -147,7 +147,7 @@ public partial class ShopPackageDetailUIHolder : BaseUIHolder {
                 a3.UISprite().color = Color.red;
                 d3.UILabel().color = Color.red;
             }
-            else if (p.GetArrow1Dirct() == 1)
+            else if (p.GetArrow3Dirct() == 1)
             {
                 a3.UISprite().spriteName = "_Public_arrow";
                 a3.transform.eulerAngles = Vector3.zero;

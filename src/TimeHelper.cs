@@ -21,6 +21,7 @@ public static class TimeHelper {
 	}
 
 	public static bool IsNextManyDay(DateTime dateTime1, DateTime dateTime2) {
-		return dateTime1.Date.Day > dateTime2.Day;
+		// True when the second date falls two or more calendar days after the first.
+		return dateTime1.Date.AddDays(1) < dateTime2.Date;
 	}
 }

@@ -107,6 +107,10 @@ public class TrophyUIHolder : BaseUIHolder {
         claimButton.Hide();
         completed.Hide();
         select.Hide();
+        light.Show();
+        buck.Show();
+        reward.Show();
+        container.Show();
 
         Icon.UISprite().color = Color.white;
         light.UISprite().color = Color.white;

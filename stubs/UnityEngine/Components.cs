@@ -128,7 +128,6 @@ namespace UnityEngine
 
     public sealed class Rigidbody : Component
     {
-        const float FixedStep = 0.02f;
         public Vector3 velocity, angularVelocity;
         public float mass = 1, drag, angularDrag = 0.05f;
         public bool isKinematic;
@@ -136,7 +135,7 @@ namespace UnityEngine
         /// <summary>The force's change of velocity over one physics step (the turning part is not simulated).</summary>
         public void AddForceAtPosition(Vector3 force, Vector3 position)
         {
-            if (!isKinematic) velocity += force * (FixedStep / mass);
+            if (!isKinematic) velocity += force * (Time.fixedDeltaTime / mass);
         }
     }
 

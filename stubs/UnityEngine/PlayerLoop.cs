@@ -346,6 +346,7 @@ namespace UnityEngine
         public static float time { get { return (float)PlayerLoop.gameTime; } }
         public static float deltaTime { get { return (float)PlayerLoop.FrameSeconds * timeScale; } }
         public static float smoothDeltaTime { get { return deltaTime; } }
+        public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float unscaledDeltaTime { get { return (float)PlayerLoop.FrameSeconds; } }
         public static float realtimeSinceStartup { get { return (float)(PlayerLoop.realFrames * PlayerLoop.FrameSeconds); } }
         public static float timeSinceLevelLoad { get { return (float)(PlayerLoop.gameTime - PlayerLoop.levelTime); } }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using static Game.Tests.Commands;
@@ -169,22 +170,25 @@ namespace Game.Tests
         {
             var game = Boot();
             var player = Player.CurrentPlayer();
-            for (int i = 0; i < 3; i++) player.Play();
+            for (int i = 0; i < 5; i++) player.Play();
             game.Command("wait 2");
-            Assert.Equal(7, player.PlayerEnergy);
+            Assert.Equal(5, player.PlayerEnergy);
 
             // a period later, one point
             string key = EnergyIncrement.EnergyTime_AddingStartTime_Key;
             PlayerPrefs.SetString(key, (TimeHelper.UnixTimeNow() - EnergyIncrement.LimitTime).ToString());
             game.Command("wait 2");
-            Assert.Equal(8, player.PlayerEnergy);
-            Assert.Contains("FreeFishing/EnergyText \"8/10\"", game.Command("screen"));
+            Assert.Equal(6, player.PlayerEnergy);
+            Assert.Contains("FreeFishing/EnergyText \"6/10\"", game.Command("screen"));
 
-            // two periods while the game was closed, two points
-            PlayerPrefs.SetString(key, (TimeHelper.UnixTimeNow() - 2 * EnergyIncrement.LimitTime).ToString());
+            // two periods and a half while the game was closed: two points, and the half counts toward the next
+            PlayerPrefs.SetString(key, (TimeHelper.UnixTimeNow() - 5 * EnergyIncrement.LimitTime / 2).ToString());
             game = Restart(game);
             game.Command("wait 2");
-            Assert.Equal(10, Player.CurrentPlayer().PlayerEnergy);
+            Assert.Equal(8, Player.CurrentPlayer().PlayerEnergy);
+            Tap(game, "FreeFishing/Btn_AddEnergy");
+            string time = game.Command("screen").Split('\n').Single(l => l.Contains("BuyEnergy/TimeText")).Trim();
+            Assert.InRange(int.Parse(time.Substring(time.Length - 6, 2)), 4, 5);
         }
 
         [Fact]
@@ -205,6 +209,10 @@ namespace Game.Tests
 
             Tap(game, "Trophy/ListView/UIWrap/1/Btn_Claim");
             Assert.Equal(1, Player.CurrentPlayer().Bucks);
+            // five rows on, the claimed row shows Fishing Apprentice with its reward
+            Assert.Equal("", game.Command("drag Trophy/ListView 0 500"));
+            Assert.Contains("Trophy/ListView/UIWrap/1/RewardNumText \"+2\"", game.Command("screen"));
+            Assert.Equal("", game.Command("drag Trophy/ListView 0 -500"));
             Assert.Equal("no active object at Trophy/ListView/UIWrap/1/Btn_Claim", game.Command("tap Trophy/ListView/UIWrap/1/Btn_Claim"));
 
             game = Restart(game);

@@ -20,6 +20,10 @@ namespace Game.Tests
             var log = new StringWriter();
             Debug.Out = log;
             game.Command("tap " + App.FISHING_SPOT_URI + "/ListView/UIWrap/0/SpotPicture");
+            // the float rests at the water line while the rig waits
+            for (int i = 0; i < 100 && !FState.WAITING.Equals(FloatAnimationManager.Instance.StateMachine.GetState()); i++) game.Command("wait 0.1");
+            game.Command("wait 0.8");
+            Assert.InRange(FloatAnimationManager.Instance.floatGo.transform.position.y, -0.1f, 0.1f);
             game.Command("wait 10");
 
             Assert.Equal("Fishing", Application.loadedLevelName);
