@@ -94,7 +94,7 @@ public class LineType: AttritorType<LineType>
         } else {
 			if (num < 0)
 			{
-				return "Duantity: " + Num;
+				return "Quantity: " + Num;
 			}
 			else
 			{

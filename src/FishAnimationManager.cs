@@ -100,8 +100,7 @@ public class FishAnimationManager : StateMachineBehaviour<FishAnimationManager>,
                 if (dirctTimeSum > dirctTimeLimit)
                 {
                     dirctTimeSum = 0;
-                    // The int overload of Range excludes the upper bound, so this always gives 1.
-                    dirctTimeLimit = UnityEngine.Random.Range(1, 2);
+                    dirctTimeLimit = UnityEngine.Random.Range(1f, 2f);
                     dirct = UnityEngine.Random.value > 0.5f ? 1 : -1;
                 }
                 // 跳

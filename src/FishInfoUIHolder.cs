@@ -164,8 +164,8 @@ public class FishInfoUIHolder : BaseUIHolder
             {
                 Player.CurrentPlayer().GetCoinsByKeepFish(KeepCoinValue);
                 Player.CurrentPlayer().GetXpByCatchFish(KeepXpValue);
-                IconTween.Begin(Release.transform.localPosition + new Vector3(0, 20, 0), "coin", KeepCoinValue, false);
-                IconTween.Begin(Release.transform.localPosition + new Vector3(0, 50, 0), "xp", KeepXpValue, false);
+                IconTween.Begin(Keep.transform.localPosition + new Vector3(0, 20, 0), "coin", KeepCoinValue, false);
+                IconTween.Begin(Keep.transform.localPosition + new Vector3(0, 50, 0), "xp", KeepXpValue, false);
                 SoundManager.Instance.PlayCoins();
             }
             else

@@ -161,6 +161,10 @@ public class SoundManager : MonoBehaviour
     public void PlaySoundLoop(Place place,bool enable)
     {
         AudioSource aus = getSoundByName(place.SoundLoop);
+        if (!aus)
+        {
+            return ;
+        }
         if (enable)
         {
             // Recorded before the settings check so a loop asked for while effects are off still
@@ -222,6 +226,8 @@ public class SoundManager : MonoBehaviour
         else
         {
             pauseSoundRandom = true;
+            // Emptied so that ResumeFxLoop does not bring back an ambience switched off here.
+            soundRandomPools = null;
         }
     }
 

@@ -65,10 +65,9 @@ public class UIButtonPlay : MonoBehaviour
 			if (!mStarted)
 				Start ();
 			if (isPressed) {
-				// Each component is squared before scaling, e.g. 1 becomes 1 × 0.8 = 0.8 but 2
-				// becomes 2 × 1.6 = 3.2.
-				tweenDrip.from = Vector3.Scale (tempFrom, tempFrom * pressScale);
-				tweenDrip.to = Vector3.Scale (tempTo, tempTo * pressScale);
+				// Each endpoint is scaled by pressScale, e.g. 2 becomes 2 × 0.8 = 1.6.
+				tweenDrip.from = tempFrom * pressScale;
+				tweenDrip.to = tempTo * pressScale;
 			} else {
 				tweenDrip.from = tempFrom;
 				tweenDrip.to = tempTo;

@@ -97,9 +97,10 @@ public class XPManager : MonoBehaviour {
 	}
 
 	void OnDestroy() {
-		// Throws if the object is destroyed before Start ever ran, because cancel is assigned in
-		// Start.
-		this.cancel.Dispose();
+		// cancel is assigned in Start, which may not have run yet.
+		if (this.cancel != null) {
+			this.cancel.Dispose();
+		}
 	}
 
 	public static void Release() {

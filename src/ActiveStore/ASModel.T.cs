@@ -106,7 +106,12 @@ namespace ActiveStore
 				List<T> all = Repository.ToList();
 				int index = all.IndexOf(old);
 				//レコードを入れて欲しい位置に、このモデルのレコードを代入している
-				Repository[index] = this as T;
+				if (index < 0) {
+					// Saved again after Delete: it goes back into the repository.
+					Repository.Add(this as T);
+				} else {
+					Repository[index] = this as T;
+				}
 			}
 
 			// The store is written before observers are told, so they see the persisted state.
