@@ -44,23 +44,23 @@ public class SmoothFollow : MonoBehaviour
 		}
 
 
-		var _d = Mathf.LerpAngle(d, -5, Mathf.Pow(factor, 1));
-		var _eul = Mathf.LerpAngle(0, -30, Mathf.Pow(factor, 1));
+		var angleX = Mathf.LerpAngle(d, -5, Mathf.Pow(factor, 1));
+		var angleZ = Mathf.LerpAngle(0, -30, Mathf.Pow(factor, 1));
 
 
-		var teul = Mathf.LerpAngle(-10f, -30f, targetFactor);
-		var tz = Mathf.LerpAngle(-20f, -50f, targetFactor);
-		var tx = Mathf.LerpAngle(-90f, -105f, targetFactor);
-		var tp = Mathf.Lerp(0f, -2f, targetFactor * targetFactor);
+		var targetAngleY = Mathf.LerpAngle(-10f, -30f, targetFactor);
+		var targetAngleX = Mathf.LerpAngle(-20f, -50f, targetFactor);
+		var targetAngleZ = Mathf.LerpAngle(-90f, -105f, targetFactor);
+		var targetZ = Mathf.Lerp(0f, -2f, targetFactor * targetFactor);
 
 
-		target.position = new Vector3(target.position.x, target.position.y, tp);
+		target.position = new Vector3(target.position.x, target.position.y, targetZ);
 
-		target.eulerAngles = new Vector3(tz, teul, tx);
+		target.eulerAngles = new Vector3(targetAngleX, targetAngleY, targetAngleZ);
 
 
 		var dis = Mathf.Lerp(-5.2f, -4f, factor);
-		transform.eulerAngles = new Vector3(_d, transform.eulerAngles.y, _eul);
+		transform.eulerAngles = new Vector3(angleX, transform.eulerAngles.y, angleZ);
 
 		transform.position = new Vector3(transform.position.x, transform.position.y, dis);
 

@@ -76,11 +76,9 @@ public class TackleCheckUIHolder : BaseUIHolder
 		// OneOff tackle is counted by quantity and refilled; the rest has durability and is
 		// repaired.
 		if (this.attritor.OneOff) {
-			string text = "Quantity: " + this.attritor.Num;
-			this.TextContent.text = text;
+			this.TextContent.text = "Quantity: " + this.attritor.Num;
 		} else {
-			string text2 = string.Concat (new object[]{ "Durability: ", this.attritor.Durability, "/", this.attritorType.Durability });
-			this.TextContent.text = text2;
+			this.TextContent.text = string.Concat (new object[]{ "Durability: ", this.attritor.Durability, "/", this.attritorType.Durability });
 		}
 		if (this.attritor.OneOff) {
 			this.BigAddMoreOrRepairText.text = "Add More";

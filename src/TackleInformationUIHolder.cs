@@ -116,12 +116,11 @@ public partial class TackleInformationUIHolder : BaseUIHolder
 		this.PropName.text = this.attritorType.Name;
 		if (this.attritor.OneOff) {
 			// Shows the quantity after one purchase, e.g. 3 -> 8 when the type adds 5.
-			string text = this.attritor.Num + " -> " + (this.attritor.Num + this.attritorType.Num);
-			this.TextContentValue.text = text;
+			this.TextContentValue.text = this.attritor.Num + " -> " + (this.attritor.Num + this.attritorType.Num);
 			this.TextContentName.text = "Quantity:";
 		} else {
 			// A repair always restores full durability, e.g. 12/40 -> 40/40.
-			string text2 = string.Concat (new object[]{
+			this.TextContentValue.text = string.Concat (new object[]{
 				this.attritor.Durability,
 				"/",
 				this.attritorType.Durability,
@@ -130,7 +129,6 @@ public partial class TackleInformationUIHolder : BaseUIHolder
 				"/",
 				this.attritorType.Durability
 			});
-			this.TextContentValue.text = text2;
 			this.TextContentName.text = "Durability:";
 		}
 		if (this.attritor.OneOff) {

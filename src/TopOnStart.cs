@@ -40,7 +40,7 @@ public class TopOnStart
 
 	public static void Reposition(string key, UnityEngine.GameObject gameObject)
 	{
-		var scro = gameObject.GetComponent<UIScrollView>();
+		var scrollView = gameObject.GetComponent<UIScrollView>();
 		var panel = gameObject.UIPanel();
 
 		if (gameObject.GetComponent<UIAnchor>() != null)
@@ -50,6 +50,6 @@ public class TopOnStart
 
 		panel.clipRange = new UnityEngine.Vector4(0, 0, panel.clipRange.z, panel.clipRange.w);
 		gameObject.transform.localPosition = initPostions[key];
-		scro.MoveRelative(postions[key]);
+		scrollView.MoveRelative(postions[key]);
 	}
 }

@@ -78,9 +78,9 @@ public class Treasure : BaseType<Treasure>, ICanBaited
     public static List<Treasure> GetTreasuresByBaitLureAtPlace(BaitLureType baitLure, Place place)
     {
         string[] all = { "E", "D", "C", "B", "A" };
-        List<Treasure> t1 = GetTreasuresByPlace(place);
+        List<Treasure> placeTreasures = GetTreasuresByPlace(place);
         List<Treasure> result = new List<Treasure>();
-        foreach (Treasure t in t1)
+        foreach (Treasure t in placeTreasures)
         {
             foreach (string s in all)
             {
@@ -107,14 +107,14 @@ public class Treasure : BaseType<Treasure>, ICanBaited
         return result;
     }
 
-    public static bool inPlace(Treasure f, Place p)
+    public static bool inPlace(Treasure treasure, Place p)
     {
         // Places is a comma-separated list of place UIDs. Entries are trimmed, and empty entries
         // are skipped, e.g. "P1, P2" matches a place with UID "P2". Places must not be null.
-        string[] aa = f.Places.Split(',');
-        for (int j = 0; j < aa.Length; j++)
+        string[] placeUIDs = treasure.Places.Split(',');
+        for (int j = 0; j < placeUIDs.Length; j++)
         {
-            if (!string.IsNullOrEmpty(aa[j]) && aa[j].Trim().Equals(p.UID.Trim()))
+            if (!string.IsNullOrEmpty(placeUIDs[j]) && placeUIDs[j].Trim().Equals(p.UID.Trim()))
                 return true;
         }
         return false;

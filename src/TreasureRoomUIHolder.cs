@@ -86,12 +86,11 @@ public class TreasureRoomUIHolder : BaseUIHolder {
     /// Binds a recycled row to treasureAwards[index]. Every child is set explicitly, so nothing
     /// from the row's previous award remains. Assumes each award has at least four treasures.
     /// </summary>
-    private void refreshItem(GameObject item, int index) {
-        var row = item;
+    private void refreshItem(GameObject row, int index) {
         var treasureAward = treasureAwards[index];
         // The click handler reads the award from the row rather than a captured variable, because
         // the wrap content rebinds rows to other awards as the list scrolls.
-        ItemData.Set(item, Treasure_Key, treasureAward);
+        ItemData.Set(row, Treasure_Key, treasureAward);
         var treasures = treasureAward.GetTreasures();
 
         var Buck = row.FindChild("Buck");
@@ -170,10 +169,10 @@ public class TreasureRoomUIHolder : BaseUIHolder {
         Btn_Claim.GetComponent<UIEventListener>().onClick = delegate(GameObject go) {
             var ta = ItemData.Get(go.parent(), Treasure_Key, null) as TreasureAward;
             if (ta != null) {
-                var ListViewY = this.ListView.transform.localPosition;
+                var listViewPosition = this.ListView.transform.localPosition;
                 // Sums the local offsets of the list, the row's parents and the button to place
                 // the flying buck icon, 20 units above the button.
-                IconTween.Begin(ListViewY + go.parent().parent().transform.localPosition + go.parent().transform.localPosition + go.transform.localPosition + new Vector3(0f, 20f , 0f), "buck", ta.AwardBucks, false);
+                IconTween.Begin(listViewPosition + go.parent().parent().transform.localPosition + go.parent().transform.localPosition + go.transform.localPosition + new Vector3(0f, 20f , 0f), "buck", ta.AwardBucks, false);
                 Player.CurrentPlayer().GetBucksByTreasureAward(ta);
                 // After paying, every treasure in the set is reduced by one. A set with counts
                 // 2,1,3,1 becomes 1,0,2,0 and is no longer claimable.

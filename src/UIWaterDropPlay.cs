@@ -26,8 +26,7 @@ public class UIWaterDropPlay : MonoBehaviour {
 	public void Finish(){
 		// open 可以修改patern但暂时简单用下
 		Observable.Interval (TimeSpan.FromMilliseconds (10), Scheduler.MainThread).Take (10).Subscribe (e => {
-			var p = e * 1f;
-			imageRefractionEffect.Factor = 1 - p / 10f;
+			imageRefractionEffect.Factor = 1 - e / 10f;
 		}, () => {
 			imageRefractionEffect.enabled = false;
 			UICameraHolderManager.Instance.gameObject.Show();

@@ -398,28 +398,28 @@ public static class UpdateFromJson
 				}
 				else if (item.PropType.Equals("1_XP"))
 				{
-					var xPPackType = XPPackType.FindByNo(item.No);
+					var xpPackType = XPPackType.FindByNo(item.No);
 
-					if (xPPackType == null)
+					if (xpPackType == null)
 					{
-						xPPackType = new XPPackType();
+						xpPackType = new XPPackType();
 					}
 
-					xPPackType.UID = item.UID;
-					xPPackType.ObjectType = item.ObjectType;
-					xPPackType.No = item.No;
-					xPPackType._PropType = item.PropType;
+					xpPackType.UID = item.UID;
+					xpPackType.ObjectType = item.ObjectType;
+					xpPackType.No = item.No;
+					xpPackType._PropType = item.PropType;
 
-					xPPackType.ShopType = item.ShopType;
-					xPPackType.Order = item.Order;
-					xPPackType.Name = item.Name;
-					xPPackType.PropID = item.PropID;
-					xPPackType.Num = item.Num;
-					xPPackType.Currrecy = item.CurrencyPropsPropID;
-					xPPackType.NumCurrency = item.NumCurrency;
-					xPPackType.GradeColor = item.GradeColor;
+					xpPackType.ShopType = item.ShopType;
+					xpPackType.Order = item.Order;
+					xpPackType.Name = item.Name;
+					xpPackType.PropID = item.PropID;
+					xpPackType.Num = item.Num;
+					xpPackType.Currrecy = item.CurrencyPropsPropID;
+					xpPackType.NumCurrency = item.NumCurrency;
+					xpPackType.GradeColor = item.GradeColor;
 
-					xPPackType.Save();
+					xpPackType.Save();
 				}
 				else if (item.PropType.Equals("4_Tank"))
 				{
@@ -517,22 +517,22 @@ public static class UpdateFromJson
 		{
 			if (item.IsComplete == 1)
 			{
-				var treasure = TreasureAward.FindByNo(item.No);
+				var treasureAward = TreasureAward.FindByNo(item.No);
 
-				if (treasure == null)
+				if (treasureAward == null)
 				{
-					treasure = new TreasureAward();
+					treasureAward = new TreasureAward();
 				}
 
-				treasure.UID = item.UID;
-				treasure.ObjectType = item.ObjectType;
-				treasure.No = item.No;
-				treasure.Order = item.Order;
-				treasure.Name = item.Name;
-				treasure.AwardCoins = item.AwardCoins;
-				treasure.AwardBucks = item.AwardBucks;
+				treasureAward.UID = item.UID;
+				treasureAward.ObjectType = item.ObjectType;
+				treasureAward.No = item.No;
+				treasureAward.Order = item.Order;
+				treasureAward.Name = item.Name;
+				treasureAward.AwardCoins = item.AwardCoins;
+				treasureAward.AwardBucks = item.AwardBucks;
 
-				treasure.Save();
+				treasureAward.Save();
 			}
 		}
 	}

@@ -14,32 +14,32 @@ public class ViewHelper : MonoBehaviour {
 	/// <summary>
 	/// 选择currency button.
 	/// </summary>
-	public static void SelectCurrencyButton(IPropType s, GameObject PayCoins, GameObject PayBucks, GameObject PayCoinsText,GameObject PayBucksText) {
+	public static void SelectCurrencyButton(IPropType prop, GameObject PayCoins, GameObject PayBucks, GameObject PayCoinsText,GameObject PayBucksText) {
 		//1.设置狗币按钮显示与否
-		if(s.Currrecy.Equals(App.CURRENCY_BUCKS)) {
+		if(prop.Currrecy.Equals(App.CURRENCY_BUCKS)) {
 			PayCoins.SetActiveRecursively(false);
 			PayBucks.SetActiveRecursively(true);
-			PayBucksText.GetComponent<UILabel>().text = s.NumCurrency.ToString();
+			PayBucksText.GetComponent<UILabel>().text = prop.NumCurrency.ToString();
 		} else {
 			PayCoins.SetActiveRecursively(true);
 			PayBucks.SetActiveRecursively(false);
-			PayCoinsText.GetComponent<UILabel>().text = s.NumCurrency.ToString();
+			PayCoinsText.GetComponent<UILabel>().text = prop.NumCurrency.ToString();
 		}
 	}
 
 	/// <summary>
 	/// 选择currency button.
 	/// </summary>
-	public static void SelectCurrencyButton(int num, bool isBuck, GameObject PayCoins, GameObject PayBucks, GameObject PayCoinsText,GameObject PayBucksText) {
+	public static void SelectCurrencyButton(int price, bool isBuck, GameObject PayCoins, GameObject PayBucks, GameObject PayCoinsText,GameObject PayBucksText) {
 		//1.设置狗币按钮显示与否
 		if(isBuck) {
 			PayCoins.SetActiveRecursively(false);
 			PayBucks.SetActiveRecursively(true);
-			PayBucksText.GetComponent<UILabel>().text = num.ToString();
+			PayBucksText.GetComponent<UILabel>().text = price.ToString();
 		} else {
 			PayCoins.SetActiveRecursively(true);
 			PayBucks.SetActiveRecursively(false);
-			PayCoinsText.GetComponent<UILabel>().text = num.ToString();
+			PayCoinsText.GetComponent<UILabel>().text = price.ToString();
 		}
 	}
 	

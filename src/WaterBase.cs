@@ -61,7 +61,7 @@ public class WaterBase : MonoBehaviour
     }
     public static void SetWaterQuality(WaterQuality wq)
     {
-        Water_Quality = (WaterQuality)wq;
+        Water_Quality = wq;
     }
 
     void updateWaterFresnel()
@@ -152,7 +152,7 @@ public class WaterBase : MonoBehaviour
         // applied is kept.
         if (!FindHardwareWaterSupport())
         {
-            Water_Quality = (WaterQuality)(waterQuality = WaterQuality.Low);
+            Water_Quality = waterQuality = WaterQuality.Low;
         }
     }
 
