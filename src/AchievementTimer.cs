@@ -17,8 +17,7 @@ public class AchievementTimer {
 		get {
 			// With no stored value the streak counts as 1, so the first opening is day one.
 			var v = PlayerPrefs.GetString(Achievement_ContinuousOpenNum_Key, "1");
-			int i = int.Parse(v);
-			return i;
+			return int.Parse(v);
 		}
 		set {
 			PlayerPrefs.SetString(Achievement_ContinuousOpenNum_Key, value.ToString());
@@ -91,12 +90,10 @@ public class AchievementTimer {
 
 	static IEnumerator handleAchievement() {
 		CheckTime();
-		DateTime lastOpenTime = LastOpenTime;
 		// The current time is stored as the last opening at once, so a later CheckTime sees today.
 		DateTime currentOpenTime = LastOpenTime = DateTime.Now;
 
 		DateTime now = DateTime.Now;
-        TimeSpan ts = now - lastOpenTime;
 
         while (true) {
 			Achievement a1 = Achievement.FindByNo(1);

@@ -40,14 +40,14 @@ public class BaitLureAnimationManager : StateMachineBehaviour<BaitLureAnimationM
         baitLureGo.transform.position = Vector3.zero;
 
         // 调整好渔竿手柄头的位置
-        Vector3 top = GetTop().transform.position;
-        top.y += 0.2f;
+        Vector3 handlerPosition = GetTop().transform.position;
+        handlerPosition.y += 0.2f;
         handlerGo = new GameObject("BaitLureHandler");
-        handlerGo.transform.position = top;
+        handlerGo.transform.position = handlerPosition;
         handlerGo.AddComponent<Rigidbody>().isKinematic = true;
 
         // 鱼饵在渔竿手柄头的下面
-        Vector3 position = top;
+        Vector3 position = handlerPosition;
         position.y -= 0.2F;
         baitLureGo.transform.position = position;
 
@@ -76,12 +76,12 @@ public class BaitLureAnimationManager : StateMachineBehaviour<BaitLureAnimationM
         baitLureGo.transform.position = Vector3.zero;
 
         // 调整好渔竿手柄头的位置
-        Vector3 top = GetTop().transform.position;
-        top.y += 0.2f;
-        handlerGo.transform.position = top;
+        Vector3 handlerPosition = GetTop().transform.position;
+        handlerPosition.y += 0.2f;
+        handlerGo.transform.position = handlerPosition;
 
         // 鱼饵在渔竿手柄头的下面
-        Vector3 position = top;
+        Vector3 position = handlerPosition;
         position.y -= 0.2F;
         baitLureGo.transform.position = position;
 

@@ -132,9 +132,9 @@ public partial class BuyAquariumUIHolder : BaseUIHolder
 
     public void Refresh()
     {
-        string text = Aquarium.GetUsedAquarium().Count.ToString();
-        string text2 = ActiveStore.ASModel<Aquarium>.GetAll().Count.ToString();
-        this.ShowAquariumText.text = text + " / " + text2;
+        string usedCount = Aquarium.GetUsedAquarium().Count.ToString();
+        string totalCount = ActiveStore.ASModel<Aquarium>.GetAll().Count.ToString();
+        this.ShowAquariumText.text = usedCount + " / " + totalCount;
     }
 
     public override void OnOpen(Intent intent)

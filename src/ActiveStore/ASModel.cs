@@ -39,12 +39,12 @@ namespace ActiveStore
 			System.Type type,
 			long id
 		){
-            System.Type classS = typeof(ASModel<>);
+            System.Type genericModel = typeof(ASModel<>);
             System.Type[] types = { type };
-            System.Type utypes = classS.MakeGenericType(types);
+            System.Type modelType = genericModel.MakeGenericType(types);
 
-			MethodInfo maip = utypes.GetMethod("FindById",BindingFlags.Static | BindingFlags.Public);
-			return maip.Invoke(null, new object[]{ id }) as IASModel;
+			MethodInfo findById = modelType.GetMethod("FindById",BindingFlags.Static | BindingFlags.Public);
+			return findById.Invoke(null, new object[]{ id }) as IASModel;
 
 		}
         /// <summary>
@@ -53,12 +53,12 @@ namespace ActiveStore
         public static System.Collections.IList DirectGetAll(
             System.Type type
         ){
-            System.Type classS = typeof(ASModel<>);
+            System.Type genericModel = typeof(ASModel<>);
 			System.Type[] types = { type };
-			System.Type maip = classS.MakeGenericType(types);
+			System.Type modelType = genericModel.MakeGenericType(types);
 
-            MethodInfo maip2 = maip.GetMethod("GetAll",BindingFlags.Static | BindingFlags.Public);
-			return maip2.Invoke(null, null) as System.Collections.IList;
+            MethodInfo getAll = modelType.GetMethod("GetAll",BindingFlags.Static | BindingFlags.Public);
+			return getAll.Invoke(null, null) as System.Collections.IList;
 		}
         /// <summary>
         /// Calls the static UpdateAll of ASModel&lt;type&gt;, which reloads that type's models from
@@ -67,12 +67,12 @@ namespace ActiveStore
         public static void DirectUpdateAll(
 			System.Type type
 		){
-			System.Type classA = typeof(ASModel<>);
+			System.Type genericModel = typeof(ASModel<>);
 			System.Type[] types = { type };
-			System.Type maip = classA.MakeGenericType(types);
+			System.Type modelType = genericModel.MakeGenericType(types);
 
-			MethodInfo maip2 = maip.GetMethod("UpdateAll", BindingFlags.Static | BindingFlags.Public);
-			maip2.Invoke (null, null);
+			MethodInfo updateAll = modelType.GetMethod("UpdateAll", BindingFlags.Static | BindingFlags.Public);
+			updateAll.Invoke (null, null);
 
 		}
 

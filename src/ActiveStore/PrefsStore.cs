@@ -33,7 +33,6 @@ namespace ActiveStore {
 
 		public void Save(T t)
 		{
-			List<T> models = ASModel<T>.GetAll ();
             // The id is narrowed to int for the key, so values above int.MaxValue wrap.
             int id = (int)t.ID;
             string str = JsonConverter.Serialize(t);
@@ -47,7 +46,6 @@ namespace ActiveStore {
 		{
 			int id = (int)t.ID;
 			string str = PlayerPrefs.GetString(typeof(T).Name + "@" + id);
-			string key = typeof(T).Name + "@" + id;
             t = JsonConverter.Deserialize <T> (str);
 		}
 
