@@ -48,8 +48,8 @@ public class FishingProcessController : MonoBehaviour
 
     private List<ICanBaited> canBaiteds = new List<ICanBaited>();
 
-    private Dictionary<ICanBaited, Tuple<string,string,string>> data1 = new Dictionary<ICanBaited, Tuple<string,string,string>>();
-    private Dictionary<ICanBaited, Tuple<string,string>> data2 = new Dictionary<ICanBaited, Tuple<string,string>>();
+    private Dictionary<ICanBaited, Tuple<string,string,string>> debugOdds = new Dictionary<ICanBaited, Tuple<string,string,string>>();
+    private Dictionary<ICanBaited, Tuple<string,string>> debugWeightSizes = new Dictionary<ICanBaited, Tuple<string,string>>();
 
     void Start()
     {
@@ -273,7 +273,7 @@ public class FishingProcessController : MonoBehaviour
 
     private void handleData()
     {
-        // The debug table is skipped in the forced-catch modes, where data1 and canBaiteds are not
+        // The debug table is skipped in the forced-catch modes, where debugOdds and canBaiteds are not
         // refilled.
         if (GlobalConfig.Data().OnlyFish || GlobalConfig.Data().OnlyTreasure)
         {
@@ -283,11 +283,11 @@ public class FishingProcessController : MonoBehaviour
         {
             if (baited.GetUID() == FishingData.BaitedThing.GetUID())
             {
-                data2.Add(baited, Tuple.Create("W" + FishingData.BaitedWeight.ToString("0.0"), "S" + FishingData.BaitedVisualSize.x.ToString("0.0")));
+                debugWeightSizes.Add(baited, Tuple.Create("W" + FishingData.BaitedWeight.ToString("0.0"), "S" + FishingData.BaitedVisualSize.x.ToString("0.0")));
             }
             else
             {
-                data2.Add(baited, Tuple.Create("W0", "S0"));
+                debugWeightSizes.Add(baited, Tuple.Create("W0", "S0"));
             }
         }
 
@@ -297,16 +297,16 @@ public class FishingProcessController : MonoBehaviour
         {
             // The grade is read after its underscore, so every grade must contain one or Split
             // gives too few parts and indexing throws.
-            str += data1[baited].Item1.Split('_')[1] + ","
-                + data1[baited].Item2 + ","
-                + data1[baited].Item3 + ","
-                + data2[baited].Item1 + ","
-                + data2[baited].Item2 + "\n";
+            str += debugOdds[baited].Item1.Split('_')[1] + ","
+                + debugOdds[baited].Item2 + ","
+                + debugOdds[baited].Item3 + ","
+                + debugWeightSizes[baited].Item1 + ","
+                + debugWeightSizes[baited].Item2 + "\n";
         }
         // Both tables are cleared after each cast, because Dictionary.Add throws on keys left from
         // a previous cast.
-        data1.Clear();
-        data2.Clear();
+        debugOdds.Clear();
+        debugWeightSizes.Clear();
         DMApp.GetUIHolder<FishingUIHolder>().DebugText.UILabel().text = str;
     }
 
@@ -530,7 +530,7 @@ public class FishingProcessController : MonoBehaviour
         float maxValue = time * 1.2f;
         // Resets the wait timer, so reeling in WAITING restarts the count toward a bite.
         waitingTimeSum = 0f;
-        return UnityEngine.Random.Range(minValue, maxValue) * 1;
+        return UnityEngine.Random.Range(minValue, maxValue);
     }
     private float getBaitedThingWeight()
     {
@@ -539,9 +539,9 @@ public class FishingProcessController : MonoBehaviour
         float maxValue = FishingData.BaitedThing.GetWeight() * 1.1f;
         // The weight varies 10% either way around the base, then grows by the place, lure
         // attraction and big-fish rune factors.
-        float x = UnityEngine.Random.Range(minValue, maxValue) * (1 + currentPlace.WeightCoef) * (1 + baitLureType.Attraction);
-        x *= Player.CurrentPlayer().BigFishRune;
-        return x;
+        float weight = UnityEngine.Random.Range(minValue, maxValue) * (1 + currentPlace.WeightCoef) * (1 + baitLureType.Attraction);
+        weight *= Player.CurrentPlayer().BigFishRune;
+        return weight;
     }
 
     private Vector3 getBaitedThingVisualSize()
@@ -623,7 +623,7 @@ public class FishingProcessController : MonoBehaviour
         return false;
     }
 
-    private int ti;
+    private int treasureIndex;
     private ICanBaited getBaitedThing()
     {
         // The tutorial always hooks Fish_1, so its fixed rules run against a known fish.
@@ -637,11 +637,11 @@ public class FishingProcessController : MonoBehaviour
         
         // Each cast returns the next treasure in turn, held at Treasure_32 once it is reached.
         if(GlobalConfig.Data().OnlyTreasure){
-            ti ++;
-            if(ti>32){
-                ti = 32;
+            treasureIndex ++;
+            if(treasureIndex>32){
+                treasureIndex = 32;
             }
-            return BaseType<Treasure>.FindByUID("Treasure_"+ti);
+            return BaseType<Treasure>.FindByUID("Treasure_"+treasureIndex);
         }
         
         if (GlobalConfig.Data().OnlyFish)
@@ -649,7 +649,7 @@ public class FishingProcessController : MonoBehaviour
             return BaseType<FishType>.FindByUID("Fish_1");
         }
 
-        Dictionary<ICanBaited, float> datas = new Dictionary<ICanBaited, float>();
+        Dictionary<ICanBaited, float> probabilities = new Dictionary<ICanBaited, float>();
 
         canBaiteds.Clear();
         foreach (FishType fish in fishTypes)
@@ -660,12 +660,12 @@ public class FishingProcessController : MonoBehaviour
                 this.currentBaitLureType.UID == FishingData.CurrentMission.GetTargetFish().GetRecommendedLureType().UID &&
                 fish.UID == FishingData.CurrentMission.GetTargetFish().GetUID())
             {
-                datas.Add(fish, fish.GetProbability() * GlobalConfig.Data().MissionLureBonus);
+                probabilities.Add(fish, fish.GetProbability() * GlobalConfig.Data().MissionLureBonus);
                 canBaiteds.Add(fish);
             }
             else
             {
-                datas.Add(fish, fish.GetProbability());
+                probabilities.Add(fish, fish.GetProbability());
                 canBaiteds.Add(fish);
             }
         }
@@ -674,7 +674,7 @@ public class FishingProcessController : MonoBehaviour
         if(!CheckLevel.IsAppLevelUltralow()){
             foreach (Treasure treasure in treasures)
             {
-                datas.Add(treasure, treasure.GetProbability());
+                probabilities.Add(treasure, treasure.GetProbability());
                 canBaiteds.Add(treasure);
             }
         }
@@ -692,44 +692,44 @@ public class FishingProcessController : MonoBehaviour
                         break;
                     case "1_D":
 
-                        datas[baited] = datas[baited] * Player.CurrentPlayer().RareFishDRune;
+                        probabilities[baited] = probabilities[baited] * Player.CurrentPlayer().RareFishDRune;
                         break;
 
                     case "0_C":
 
-                        datas[baited] = datas[baited] * Player.CurrentPlayer().RareFishCRune;
+                        probabilities[baited] = probabilities[baited] * Player.CurrentPlayer().RareFishCRune;
                         break;
 
                     case "0_B":
 
-                        datas[baited] = datas[baited] * Player.CurrentPlayer().RareFishBRune;
+                        probabilities[baited] = probabilities[baited] * Player.CurrentPlayer().RareFishBRune;
                         break;
 
                     case "0_A":
 
-                        datas[baited] = datas[baited] * Player.CurrentPlayer().RareFishARune;
+                        probabilities[baited] = probabilities[baited] * Player.CurrentPlayer().RareFishARune;
                         break;
 
                 }
-                totalProbability += datas[baited];
+                totalProbability += probabilities[baited];
             }
             else
             {
-                totalProbability += datas[baited];
+                totalProbability += probabilities[baited];
             }
         }
 
         List<float> intervals = new List<float>();
         float sumProbability = 0f;
         intervals.Add(sumProbability);
-        // Intervals are built from datas.Keys while the pick below indexes canBaiteds, so both
+        // Intervals are built from probabilities.Keys while the pick below indexes canBaiteds, so both
         // must list the candidates in the same order for interval i to match candidate i.
-        foreach (ICanBaited baited in datas.Keys)
+        foreach (ICanBaited baited in probabilities.Keys)
         {
             // Each share is weight over total. For example weights 2, 1 and 1 give intervals 0,
             // 0.5, 0.75, 1.0, so a range of 0.6 picks the second candidate.
-            float percent = datas[baited] / totalProbability;
-            data1.Add(baited, Tuple.Create(baited.GetGrade(), baited.GetUID(), "P" + percent.ToString("0.00")));
+            float percent = probabilities[baited] / totalProbability;
+            debugOdds.Add(baited, Tuple.Create(baited.GetGrade(), baited.GetUID(), "P" + percent.ToString("0.00")));
             sumProbability += percent;
 
             intervals.Add(sumProbability);

@@ -328,17 +328,17 @@ public class FishingSpotUIHolder : BaseUIHolder
 		spotPicture.GetComponent<UIEventListener>().onClick = delegate(GameObject go) {
 			if (Player.CurrentPlayer().PlayerLevel >= place.UnlockLevel)
 			{
-				var place1 = ItemData.Get(go.parent(), Place_Key, null) as Place;
+				var clickedPlace = ItemData.Get(go.parent(), Place_Key, null) as Place;
 				// SetCurrent runs before the null check, so it may receive null.
-				Player.CurrentPlayer().SetCurrent(place1);
-				if (place1 != null)
+				Player.CurrentPlayer().SetCurrent(clickedPlace);
+				if (clickedPlace != null)
 				{
 					if (Player.CurrentPlayer().PlayerEnergy <= 0)
 					{
 						GoAsDialog(App.BUY_ENERGY_URI);
-					} else if (!place1.IsAllOk())
+					} else if (!clickedPlace.IsAllOk())
 					{
-						new Intent(App.CHALLENGING_FISHING_SPOT_URI).PutData("place",place1).OpenMask().DialogTween().Go();
+						new Intent(App.CHALLENGING_FISHING_SPOT_URI).PutData("place",clickedPlace).OpenMask().DialogTween().Go();
 					} else
 					{
 						if (fishDetail)
@@ -368,9 +368,9 @@ public class FishingSpotUIHolder : BaseUIHolder
 			if (fishDetail)
 			{
 				fishBg.OnClick(delegate(GameObject go) {
-					var popFish = ItemData.Get(go.parent(), Place_Key, null) as Place;
+					var clickedPlace = ItemData.Get(go.parent(), Place_Key, null) as Place;
 					var intent = new Intent(App.FISH_DETAIL_URI);
-					intent.PutData("fish", popFish.GetPopFish());
+					intent.PutData("fish", clickedPlace.GetPopFish());
 					intent.CloseCurrent(1).Go();
 					SoundManager.Instance.PlayButton();
 				});
@@ -394,36 +394,36 @@ public class FishingSpotUIHolder : BaseUIHolder
 		// A cached fish is reused unless the place now shown has a different pop fish; then the
 		// old one goes back to the pool and is replaced.
 		var fishType = ItemData.Get (item, Key_FishType, null) as FishType;
-		var obj = ItemData.Get (item, Key_Fish_Go, null) as GameObject;
+		var fishGo = ItemData.Get (item, Key_Fish_Go, null) as GameObject;
 		if (fishType == null)
 		{
-			obj = genFish(index, item.FindChild("FishBackground"));
+			fishGo = genFish(index, item.FindChild("FishBackground"));
 			ItemData.Set(item, Key_FishType, places[index].GetPopFish());
-			ItemData.Set(item, Key_Fish_Go, obj);
+			ItemData.Set(item, Key_Fish_Go, fishGo);
 		}else
 		{
-			if (fishType != null && fishType.UID != places[index].GetPopFish().UID && obj != null)
+			if (fishType != null && fishType.UID != places[index].GetPopFish().UID && fishGo != null)
 			{
-				FishManager.Instance.IntoPool(obj);
-				fishGos.Remove(obj);
-				obj = genFish(index, item.FindChild("FishBackground"));
+				FishManager.Instance.IntoPool(fishGo);
+				fishGos.Remove(fishGo);
+				fishGo = genFish(index, item.FindChild("FishBackground"));
 				ItemData.Set(item, Key_FishType, places[index].GetPopFish());
-				ItemData.Set(item, Key_Fish_Go, obj);
+				ItemData.Set(item, Key_Fish_Go, fishGo);
 			}
 		}
 		
-		if (obj != null)
+		if (fishGo != null)
 		{
-			NGUITools.SetLayer(obj, cameraFor3d.Item1);
+			NGUITools.SetLayer(fishGo, cameraFor3d.Item1);
 		}
 		// Locked places paint the fish fully transparent black; unlocked ones reset it to white,
 		// since items are reused.
-		if (obj != null && Player.CurrentPlayer().PlayerLevel < place.UnlockLevel)
+		if (fishGo != null && Player.CurrentPlayer().PlayerLevel < place.UnlockLevel)
 		{
-			obj.GetComponentInChildren<SkinnedMeshRenderer>().material.color = new Color(0, 0, 0, 0);
+			fishGo.GetComponentInChildren<SkinnedMeshRenderer>().material.color = new Color(0, 0, 0, 0);
 		}else
 		{
-			obj.GetComponentInChildren<SkinnedMeshRenderer>().material.color = new Color(1, 1, 1, 1);
+			fishGo.GetComponentInChildren<SkinnedMeshRenderer>().material.color = new Color(1, 1, 1, 1);
 		}
 	}
 }

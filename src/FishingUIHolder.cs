@@ -301,26 +301,26 @@ public class FishingUIHolder : BaseUIHolder
 			StrengthProgress.GetComponent<UISprite> ().fillAmount = FishingData.FishStrengthRate;
 			
 			TensionProgress.GetComponent<UISprite> ().fillAmount = FishingData.LineTensionRate;
-			UILineTensionPlay ultp = LineProgressBg.GetComponent<UILineTensionPlay>();
+			UILineTensionPlay tensionPlay = LineProgressBg.GetComponent<UILineTensionPlay>();
 			// Tension under 0.5 is checked only against the low bar, and tension from 0.5 up only
 			// against the high bar. The running shake acts as the flag, so each warning sound
 			// plays once per episode.
 			if(FishingData.LineTensionRate < 0.5) {
-				if(FishingData.LineTensionRate < GlobalConfig.Data().MinTensionBar && !ultp.RunningShake()) {
+				if(FishingData.LineTensionRate < GlobalConfig.Data().MinTensionBar && !tensionPlay.RunningShake()) {
 					SoundManager.Instance.PlayWarning();
 					LineLowFlag.Show();
-					ultp.PlayShake();
-				} else if (FishingData.LineTensionRate > GlobalConfig.Data().MinTensionBar && ultp.RunningShake()) {
-					ultp.Finish();
+					tensionPlay.PlayShake();
+				} else if (FishingData.LineTensionRate > GlobalConfig.Data().MinTensionBar && tensionPlay.RunningShake()) {
+					tensionPlay.Finish();
 					LineLowFlag.Hide();
 				}
 				
-			} else if(FishingData.LineTensionRate > GlobalConfig.Data().HighTensionbar && !ultp.RunningShake()) {
+			} else if(FishingData.LineTensionRate > GlobalConfig.Data().HighTensionbar && !tensionPlay.RunningShake()) {
 				SoundManager.Instance.PlayWarning();
 				LineHighFlag.Show();
-				ultp.PlayShake();
-			} else if (FishingData.LineTensionRate < GlobalConfig.Data().HighTensionbar && ultp.RunningShake()) {
-				ultp.Finish();
+				tensionPlay.PlayShake();
+			} else if (FishingData.LineTensionRate < GlobalConfig.Data().HighTensionbar && tensionPlay.RunningShake()) {
+				tensionPlay.Finish();
 				LineHighFlag.Hide();
 			}
 

@@ -122,13 +122,13 @@ public class FloatAnimationManager : StateMachineBehaviour<FloatAnimationManager
         {
             for (int i=0; i<bPoints.Length; i++)
             {
-                Vector3 tforce = bPoints[i].transform.position;
-                float displacementMultiplier = (1 - (tforce.y - waterLevel) / floatHeight) / bPoints.Length;
+                Vector3 pointPosition = bPoints[i].transform.position;
+                float displacementMultiplier = (1 - (pointPosition.y - waterLevel) / floatHeight) / bPoints.Length;
                 if (displacementMultiplier > 0)
                 {
                     Vector3 force = -Physics.gravity * (displacementMultiplier - floatGo.rigidbody.velocity.y * bounceDamp);
                     // Called once a frame, so the force is scaled to the frame's share of a physics step.
-                    floatGo.rigidbody.AddForceAtPosition(force * (Time.deltaTime / Time.fixedDeltaTime), tforce);
+                    floatGo.rigidbody.AddForceAtPosition(force * (Time.deltaTime / Time.fixedDeltaTime), pointPosition);
                 }
             }
         }
