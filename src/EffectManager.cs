@@ -64,13 +64,13 @@ public class EffectManager : MonoBehaviour
             NGUITools.SetLayer(bubbles[go],LayerMask.NameToLayer(App.MASK_LAYER_EFFECT));
             return ;
         }
-        GameObject go1 = GameObjectPool.Instance.Pop(App.Bubble_Path);
-        go1.transform.parent = go.transform;
+        GameObject bubble = GameObjectPool.Instance.Pop(App.Bubble_Path);
+        bubble.transform.parent = go.transform;
         // Reset after reparenting so the bubble sits at the target's origin at unit scale.
-        go1.transform.localScale = Vector3.one;
-        go1.transform.localPosition = Vector3.zero;
-        NGUITools.SetLayer(go1,LayerMask.NameToLayer(App.MASK_LAYER_EFFECT));
-        bubbles.Add(go,go1);
+        bubble.transform.localScale = Vector3.one;
+        bubble.transform.localPosition = Vector3.zero;
+        NGUITools.SetLayer(bubble,LayerMask.NameToLayer(App.MASK_LAYER_EFFECT));
+        bubbles.Add(go,bubble);
     }
 
     /// <summary>

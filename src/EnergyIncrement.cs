@@ -15,12 +15,10 @@ public class EnergyIncrement {
 
 	public static bool Adding {
 		get {
-            int v = PlayerPrefs.GetInt(EnergyTime_Adding_Key, 0);
-            return v == 1 ? true : false;
+            return PlayerPrefs.GetInt(EnergyTime_Adding_Key, 0) == 1;
 		}
 		set {
-			int v = value ? 1 : 0;
-			PlayerPrefs.SetInt(EnergyTime_Adding_Key, v);
+			PlayerPrefs.SetInt(EnergyTime_Adding_Key, value ? 1 : 0);
 		}
 	}
 
@@ -64,7 +62,6 @@ public class EnergyIncrement {
 	}
 
     static IEnumerator handleEnergyTime() {
-        string prefix = "+1 in ";
         bool adding = Adding;
         int limitTime = LimitTime;
 
@@ -114,9 +111,9 @@ public class EnergyIncrement {
                 }
                 // Seconds left in this period, shown as zero-padded mm:ss; 125 seconds gives
                 // "02:05".
-                long v = StartTime + limitTime - now;
-                long m = v / 60;
-                long s = v % 60;
+                long secondsLeft = StartTime + limitTime - now;
+                long m = secondsLeft / 60;
+                long s = secondsLeft % 60;
 
                 string sm = string.Empty;
                 string ss = string.Empty;

@@ -124,10 +124,10 @@ public class FishAnimationManager : StateMachineBehaviour<FishAnimationManager>,
                         while (state == FState.BAITED)
                         {
                             state = (FState)StateMachine.GetState();
-                            float eX = fishGo.transform.eulerAngles.z;
+                            float angleZ = fishGo.transform.eulerAngles.z;
                             // The fish keeps turning while its z angle stays in 200..360 or 0..90;
                             // once the turn leaves that band the jump ends.
-                            if (eX >= 200 && eX <= 360 || eX >= 0 && eX <= 90)
+                            if (angleZ >= 200 && angleZ <= 360 || angleZ >= 0 && angleZ <= 90)
                             {
 
                                 fishGo.transform.RotateAround(pivot, Vector3.forward, -3);
@@ -158,8 +158,8 @@ public class FishAnimationManager : StateMachineBehaviour<FishAnimationManager>,
                         while (state == FState.BAITED)
                         {
                             state = (FState)StateMachine.GetState();
-                            float eX = fishGo.transform.eulerAngles.z;
-                            if (eX >= 200 && eX <= 360 || eX >= 0 && eX <= 90)
+                            float angleZ = fishGo.transform.eulerAngles.z;
+                            if (angleZ >= 200 && angleZ <= 360 || angleZ >= 0 && angleZ <= 90)
                             {
 
                                 fishGo.transform.RotateAround(pivot, Vector3.forward, 3);

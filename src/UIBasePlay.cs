@@ -54,7 +54,7 @@ public abstract partial class UIBasePlay : MonoBehaviour {
 	/// </summary>
 	protected virtual void OnPlayForwardFinshCallback(){
 	    // Stack panels are re-enabled after the open animation, before the children start playing.
-	    UIDispatcher.Instance.EnableUIHoldersInStackWhenSomething();
+	    UIDispatcher.Instance.EnableUIHoldersInStackByMask();
 	    PlayItemPlays();
 	}
 
@@ -62,7 +62,7 @@ public abstract partial class UIBasePlay : MonoBehaviour {
 	/// Raises the play reverse finish callback event.
 	/// </summary>
 	protected virtual void OnPlayReverseFinishCallback(){
-	    UIDispatcher.Instance.EnableUIHoldersInStackWhenSomething();
+	    UIDispatcher.Instance.EnableUIHoldersInStackByMask();
 	}
 
     /// <summary>

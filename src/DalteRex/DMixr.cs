@@ -26,12 +26,11 @@ namespace DalteRex
 		
 		private DMApp app;
 		
-		private Dictionary<Type,String> Uri_To_UIType = new Dictionary<Type, String> ();
+		private Dictionary<Type,String> UIType_To_Uri = new Dictionary<Type, String> ();
 		
 		public void RegisterApp<T> () where T : DMApp
 		{
-				DMApp app = (DMApp)Activator.CreateInstance<T> ();
-				this.app = app;
+				this.app = Activator.CreateInstance<T> ();
 		}
 		
 		public void RegisterApp(DMApp app){
@@ -43,11 +42,11 @@ namespace DalteRex
 
 				// The first name given for a type stays bound; a different name passed later is
 				// ignored.
-				if (Uri_To_UIType.ContainsKey (typeof(T))) {
+				if (UIType_To_Uri.ContainsKey (typeof(T))) {
 						// UI already registered, it is later registered from another scene, just return
 						return;
 				}
-				Uri_To_UIType.Add (typeof(T), name);
+				UIType_To_Uri.Add (typeof(T), name);
 				UIDispatcher.Instance.Register<T> (name);
 		}
 		
@@ -64,7 +63,7 @@ namespace DalteRex
 		public T GetUIHolder<T> () where T : BaseUIHolder
 		{
 				// get the uri
-				String uriName = Uri_To_UIType [typeof(T)];
+				String uriName = UIType_To_Uri [typeof(T)];
 				return (T)Convert.ChangeType (UIDispatcher.Instance.GetUIHolder (uriName), typeof(T));
 		}
 		

@@ -11,11 +11,10 @@ namespace DalteRex
 		{
 		}
 		
-		public static void Bind(BaseUIHolder buh){
-				List<FieldInfo> fields = getFields (buh.GetType ());
+		public static void Bind(BaseUIHolder holder){
+				List<FieldInfo> fields = getFields (holder.GetType ());
 				foreach (FieldInfo fi in fields) {
-						Attribute attr = Attribute.GetCustomAttribute (fi, typeof(Binding));
-						Binding binding = attr as Binding;
+						Binding binding = Attribute.GetCustomAttribute (fi, typeof(Binding)) as Binding;
 						if (binding != null) {
 								String bindStr = String.Empty;
 								// A Binding with no Name binds by the field's own name.
@@ -28,12 +27,12 @@ namespace DalteRex
 								// matches. A component field keeps its value when no child
 								// matches.
 								if (fi.FieldType.Equals (typeof(GameObject))){
-									GameObject obj = buh.gameObject.FindChild(bindStr);
-									fi.SetValue(buh, obj);
+									GameObject child = holder.gameObject.FindChild(bindStr);
+									fi.SetValue(holder, child);
 								}else{
-										GameObject obj = buh.gameObject.FindChild (bindStr);
-										if (obj) {
-												fi.SetValue (buh, obj.GetComponent (fi.FieldType));
+										GameObject child = holder.gameObject.FindChild (bindStr);
+										if (child) {
+												fi.SetValue (holder, child.GetComponent (fi.FieldType));
 										}
 								}
 						}

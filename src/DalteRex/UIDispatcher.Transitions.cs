@@ -31,16 +31,16 @@ namespace DalteRex {
 
 			EnableUIHoldersInStack(false);
 
-			int n = 0;
+			int closeCount = 0;
 			if(intent.IsCloseAll){
-				n = stack.Count;
+				closeCount = stack.Count;
 			} else if(intent.IsCloseCurrent){
-				n = Mathf.Clamp(intent.CloseCurrentNum, 0, stack.Count);
+				closeCount = Mathf.Clamp(intent.CloseCurrentNum, 0, stack.Count);
 			}
-			for(int i = 0; i < n; i++){
+			for(int i = 0; i < closeCount; i++){
 				closePanel(stack.Pop(), intent);
 			}
-			if(n == 0 && stack.Count > 0){
+			if(closeCount == 0 && stack.Count > 0){
 				uiHolders[stack.Peek()].OnPause();
 			}
 
@@ -74,7 +74,7 @@ namespace DalteRex {
 
 			UIBasePlay play = playOf(uri);
 			if(play == null){
-				EnableUIHoldersInStackWhenSomething();
+				EnableUIHoldersInStackByMask();
 				OnPlayForwardFinished(uri);
 			} else {
 				play.IsDialog = intent.IsDialogTween;
@@ -103,7 +103,7 @@ namespace DalteRex {
 			uiHolders[uri].OnResume();
 
 			if(pendingCloseTweens <= 0){
-				EnableUIHoldersInStackWhenSomething();
+				EnableUIHoldersInStackByMask();
 				applyDisableAll(intent);
 				tryRelease();
 			}
@@ -165,7 +165,7 @@ namespace DalteRex {
 			finishClose(uri);
 			pendingCloseTweens--;
 			if(openFinished && pendingCloseTweens <= 0 && stack.Count > 0){
-				EnableUIHoldersInStackWhenSomething();
+				EnableUIHoldersInStackByMask();
 				applyDisableAll(cIntent);
 			} else if(!openFinished){
 				// UIBasePlay's reverse callback turned the stack's input on; it waits for the open

@@ -113,13 +113,11 @@ namespace DalteRex {
 			
 			// T needs a public parameterless constructor.
 			T uiHolder = (T)Activator.CreateInstance(typeof(T));
-			BaseUIHolder temp = uiHolder as BaseUIHolder;
-			
 			// Callback OnRegister
-			temp.OnRegister();
+			uiHolder.OnRegister();
 			
 			// 列入登錄清單
-			uiHolders.Add(name, temp);
+			uiHolders.Add(name, uiHolder);
 		}
 			
 		/// <summary>
@@ -328,13 +326,11 @@ namespace DalteRex {
 			// Panel names must be unique across both reference sets, or ToDictionary throws.
 			// DontDestroyUIRefs must always exist.
 			if(uiRefs){
-				var panels = uiRefs.GetComponent<UIRefs>().Refs.ToList().
+				return uiRefs.GetComponent<UIRefs>().Refs.ToList().
 					Concat(doNotDestroyUIRefs.GetComponent<UIRefs>().Refs.ToList()).
 						ToDictionary(e => e.name, e => e);
-				return panels;
 			} else {
-				var panels = doNotDestroyUIRefs.GetComponent<UIRefs>().Refs.ToDictionary(e => e.name, e => e);
-				return panels;
+				return doNotDestroyUIRefs.GetComponent<UIRefs>().Refs.ToDictionary(e => e.name, e => e);
 			}
 		}
 	
@@ -362,9 +358,9 @@ namespace DalteRex {
 		}
 
 		/// <summary>
-		/// Enables the UI holders in stack when something.
+		/// Enables the UI holders in stack: only the top one when it has a mask, otherwise all.
 		/// </summary>
-		public void EnableUIHoldersInStackWhenSomething(){
+		public void EnableUIHoldersInStackByMask(){
 			// Peek throws InvalidOperationException on an empty stack. A masked top panel is the
 			// only one enabled; otherwise every stacked panel is enabled.
 			if(openMasks.ContainsKey(stack.Peek())){
@@ -402,16 +398,16 @@ namespace DalteRex {
 			// Pops down to element, then pushes the others back in their old order. Removing B
 			// from A, B, C (top first) leaves A, C. A missing element empties the stack and then
 			// Pop throws.
-			string elementTemp = stack.Pop();
+			string top = stack.Pop();
 			
-			if(elementTemp.Equals(element)){
-				return elementTemp;
+			if(top.Equals(element)){
+				return top;
 			}
 			
 			else {
-				string retrun = removeStack(element);
-				stack.Push(elementTemp);
-				return retrun;
+				string removed = removeStack(element);
+				stack.Push(top);
+				return removed;
 			}
 		}
 		#endregion
