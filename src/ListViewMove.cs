@@ -1,9 +1,9 @@
 using UnityEngine;
 
 public class ListViewMove : MonoBehaviour {
-	UIPanel up;
-	UIWrapContent ug;
-	UIGrid uig;
+	UIPanel panel;
+	UIWrapContent wrapContent;
+	UIGrid grid;
 
 	// Use this for initialization
 	void Start () {
@@ -13,28 +13,28 @@ public class ListViewMove : MonoBehaviour {
 			return;
 		}
 		started = true;
-		up = gameObject.UIPanel();
-		ug = gameObject.GetComponentInChildren<UIWrapContent>();
-		uig = gameObject.GetComponentInChildren<UIGrid>();
-		uv = gameObject.GetComponent<UIScrollView>();
+		panel = gameObject.UIPanel();
+		wrapContent = gameObject.GetComponentInChildren<UIWrapContent>();
+		grid = gameObject.GetComponentInChildren<UIGrid>();
+		scrollView = gameObject.GetComponent<UIScrollView>();
 		initPosition = nowPosition = transform.localPosition;
-		sp = SpringPanel.Begin(gameObject, initPosition, springStrength);
+		spring = SpringPanel.Begin(gameObject, initPosition, springStrength);
 		isLeftOrTop = false;
 		if (IsLandscape) {
-			cellOffset = ug == null?uig.cellWidth:ug.cellWidth;
+			cellOffset = wrapContent == null?grid.cellWidth:wrapContent.cellWidth;
 			offset = nowPosition.x;
 		}
 		else {
-			cellOffset = ug == null?uig.cellHeight:ug.cellHeight;
+			cellOffset = wrapContent == null?grid.cellHeight:wrapContent.cellHeight;
 			offset = nowPosition.y;
 		}
 		index = 0;
 		// From here on, OnMove runs on every clip movement of the panel, not only when a drag
 		// ends.
-		up.onClipMove += OnMove;
+		panel.onClipMove += OnMove;
 	}
 
-	SpringPanel sp;
+	SpringPanel spring;
 	Vector3 nowPosition;
 	Vector3 initPosition;
 	bool isLeftOrTop;
@@ -47,7 +47,7 @@ public class ListViewMove : MonoBehaviour {
 	float offset=0;
 	public delegate void OnMoveFinishDelegate(int index, int num);
 	public OnMoveFinishDelegate OnMoveFinish;
-	UIScrollView uv;
+	UIScrollView scrollView;
 	public int Num = 10;
 	public bool IsLandscape = true;
 	public int NumInScreen = 3;
@@ -65,7 +65,7 @@ public class ListViewMove : MonoBehaviour {
 		}
 	}
 	public void OnMove (UIPanel panel) {
-		Vector3 delta = transform.localPosition;
+		Vector3 position = transform.localPosition;
 			if (IsLandscape) {
 				if (transform.localPosition.x <= pressPosition.x) {
 					isLeftOrTop = false;
@@ -73,20 +73,20 @@ public class ListViewMove : MonoBehaviour {
 				else {
 					isLeftOrTop = true;
 				}
-				int lv_nowx = (int)(-(delta.x-offset));
-				int remainder = lv_nowx%(int)cellOffset;
-				int lv_index = lv_nowx/(int)cellOffset;
-				if (lv_index>Num - 1) {
-					lv_index = Num-1;
+				int scrolled = (int)(-(position.x-offset));
+				int remainder = scrolled%(int)cellOffset;
+				int scrolledCells = scrolled/(int)cellOffset;
+				if (scrolledCells>Num - 1) {
+					scrolledCells = Num-1;
 				}
-				else if (lv_index<0) {
-					lv_index = 0;
+				else if (scrolledCells<0) {
+					scrolledCells = 0;
 				}
 				if (isLeftOrTop) {
-					index = lv_index+1;
+					index = scrolledCells+1;
 				}
 				else {
-					index = lv_index;
+					index = scrolledCells;
 				}
 				if (index>=Num - 1) {
 					index = Num -1;
@@ -104,13 +104,13 @@ public class ListViewMove : MonoBehaviour {
 						Next();
 					}
 					else {
-						nowPosition = new Vector3(-index* cellOffset+offset, delta.y, delta.z);
+						nowPosition = new Vector3(-index* cellOffset+offset, position.y, position.z);
 						SpringPanel.Begin(gameObject, nowPosition, springStrength);
 					}
 				}
 				else{
 					if (remainder > cellOffset/4*3) {
-						nowPosition = new Vector3(-index* cellOffset+offset, delta.y, delta.z);
+						nowPosition = new Vector3(-index* cellOffset+offset, position.y, position.z);
 						SpringPanel.Begin(gameObject, nowPosition, springStrength);
 					}
 					else {
@@ -126,20 +126,20 @@ public class ListViewMove : MonoBehaviour {
 					isLeftOrTop = true;
 				}
 				// Vertically the content moves up to advance, so no sign flip is needed.
-				int lv_nowx = (int)(delta.y-offset);
-				int remainder = lv_nowx%(int)cellOffset;
-				int lv_index = lv_nowx/(int)cellOffset;
-				if (lv_index>Num - 1) {
-					lv_index = Num-1;
+				int scrolled = (int)(position.y-offset);
+				int remainder = scrolled%(int)cellOffset;
+				int scrolledCells = scrolled/(int)cellOffset;
+				if (scrolledCells>Num - 1) {
+					scrolledCells = Num-1;
 				}
-				else if (lv_index<0) {
-					lv_index = 0;
+				else if (scrolledCells<0) {
+					scrolledCells = 0;
 				}
 				if (isLeftOrTop) {
-					index = lv_index+1;
+					index = scrolledCells+1;
 				}
 				else {
-					index = lv_index;
+					index = scrolledCells;
 				}
 				if (index>=Num - 1) {
 					index = Num -1;
@@ -236,20 +236,20 @@ public class ListViewMove : MonoBehaviour {
 	private void moveTo() {
 		_.Log("^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^index:"+index);
 		_.Log("^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^^nowPosition:"+nowPosition);
-		Vector3 nowp = transform.localPosition;
+		Vector3 previousPosition = transform.localPosition;
 		// Moving the transform shifts the clip area with it, so clipOffset is moved back by the
 		// same amount to keep the visible window in place.
 		transform.localPosition = nowPosition;
-		Vector3 move = nowPosition - nowp;
-		Vector2 clipOffset = up.clipOffset;
+		Vector3 move = nowPosition - previousPosition;
+		Vector2 clipOffset = panel.clipOffset;
 		clipOffset.x-=move.x;
 		clipOffset.y-=move.y;
-		up.clipOffset = clipOffset;
+		panel.clipOffset = clipOffset;
 			if (IsLandscape) {
-				uv.MoveRelative(new Vector3(0, 1, 0));
+				scrollView.MoveRelative(new Vector3(0, 1, 0));
 			}
 			else {
-				uv.MoveRelative(new Vector3(1, 0, 0));
+				scrollView.MoveRelative(new Vector3(1, 0, 0));
 			}
 	}
 }

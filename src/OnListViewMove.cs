@@ -1,27 +1,27 @@
 using UnityEngine;
 
 public class OnListViewMove : MonoBehaviour {
-	UIPanel up;
-	UIWrapContent ug;
-	UIGrid uig;
+	UIPanel panel;
+	UIWrapContent wrapContent;
+	UIGrid grid;
 
 	// Use this for initialization
 	void Start () {
-		up = gameObject.UIPanel();
-		ug = gameObject.GetComponentInChildren<UIWrapContent>();
-		uig = gameObject.GetComponentInChildren<UIGrid>();
-		uv = gameObject.GetComponent<UIScrollView>();
+		panel = gameObject.UIPanel();
+		wrapContent = gameObject.GetComponentInChildren<UIWrapContent>();
+		grid = gameObject.GetComponentInChildren<UIGrid>();
+		scrollView = gameObject.GetComponent<UIScrollView>();
 		initPosition = nowPosition = transform.localPosition;
-		sp = SpringPanel.Begin(gameObject, initPosition, 14);
+		spring = SpringPanel.Begin(gameObject, initPosition, 14);
 		isLeft = false;
 		// One of the two grid components must be present; the wrap content's width wins when both
 		// are.
-		cellWidth = ug == null?uig.cellWidth:ug.cellWidth;
+		cellWidth = wrapContent == null?grid.cellWidth:wrapContent.cellWidth;
 		offsetX = nowPosition.x;
 		index = 0;
 	}
 
-	SpringPanel sp;
+	SpringPanel spring;
 	Vector3 nowPosition;
 	Vector3 initPosition;
 	bool isLeft;
@@ -32,14 +32,14 @@ public class OnListViewMove : MonoBehaviour {
 	}}
 	bool running = false;
 	float offsetX=0;
-	UIScrollView uv;
+	UIScrollView scrollView;
 	public int Num = 10;
 	public float cellWidth=350;
 	public delegate void OnMoveFinishDelegate(int index, int num);
 	public OnMoveFinishDelegate OnMoveFinish;
 
 	public void OnPress (bool pressed) {
-		Vector3 delta = transform.localPosition;
+		Vector3 position = transform.localPosition;
 		if (!pressed) {
 			if (transform.localPosition.x <= pressPosition.x) {
 				isLeft = false;
@@ -50,22 +50,22 @@ public class OnListViewMove : MonoBehaviour {
 			// Content moves toward negative x as the list advances, so this is the distance
 			// scrolled from the start. With offsetX 0, cellWidth 350 and x at -800, it gives cell
 			// 2 with remainder 100.
-			int lv_nowx = (int)(-(delta.x-offsetX));
-			int remainder = lv_nowx%(int)cellWidth;
-			int lv_index = lv_nowx/(int)cellWidth;
-			if (lv_index>Num - 1) {
-				lv_index = Num-1;
+			int scrolled = (int)(-(position.x-offsetX));
+			int remainder = scrolled%(int)cellWidth;
+			int scrolledCells = scrolled/(int)cellWidth;
+			if (scrolledCells>Num - 1) {
+				scrolledCells = Num-1;
 			}
-			else if (lv_index<0) {
-				lv_index = 0;
+			else if (scrolledCells<0) {
+				scrolledCells = 0;
 			}
 			// isLeft means the drag went back toward earlier cells. The truncated quotient then
 			// names the cell before the one being left, so one is added.
 			if (isLeft) {
-				index = lv_index+1;
+				index = scrolledCells+1;
 			}
 			else {
-				index = lv_index;
+				index = scrolledCells;
 			}
 			if (index>=Num - 1) {
 				index = Num -1;
@@ -84,7 +84,7 @@ public class OnListViewMove : MonoBehaviour {
 						_.Log("!!!Next");
 					}
 					else {
-						nowPosition = new Vector3(-index* cellWidth+offsetX, delta.y, delta.z);
+						nowPosition = new Vector3(-index* cellWidth+offsetX, position.y, position.z);
 						SpringPanel.Begin(gameObject, nowPosition, 14);
 						_.Log("!!!right Restore:"+nowPosition);
 					}
@@ -93,7 +93,7 @@ public class OnListViewMove : MonoBehaviour {
 					// Moving back, only a drag within the last seventh of a cell (remainder above
 					// 300 of 350) springs back; anything further steps back.
 					if (remainder > cellWidth/7*6) {
-						nowPosition = new Vector3(-index* cellWidth+offsetX, delta.y, delta.z);
+						nowPosition = new Vector3(-index* cellWidth+offsetX, position.y, position.z);
 						SpringPanel.Begin(gameObject, nowPosition, 14);
 						_.Log("!!!left Restore:"+nowPosition);
 					}
@@ -106,7 +106,7 @@ public class OnListViewMove : MonoBehaviour {
 		else {
 			// The spring is stopped so it does not pull against the drag, and the press position
 			// decides the direction on release.
-			sp.enabled = false;
+			spring.enabled = false;
 			pressPosition = transform.localPosition;
 		}
 	}

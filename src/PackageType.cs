@@ -35,14 +35,13 @@ public class PackageType : PropType<PackageType>
     /// </summary>
     public List<IAttritorType> GetList()
     {
-        List<IAttritorType> list = new List<IAttritorType>() { 
+        return new List<IAttritorType>() { 
                                         Get<RodType>(),
                                         Get<ReelType>(),
                                         Get<LineType>(),
                                         Get<FloatType>(),
                                         Get<HookType>(),
                                         Get<BaitLureType>() };
-        return list;
     }
 
     #endregion

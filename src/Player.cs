@@ -55,10 +55,9 @@ public class Player : ASModel<Player>
 
     public IAttritor DirectGetCurrent(Type t)
     {
-        var _t = typeof(Player);
         // GetCurrent<T> is called by reflection with a runtime type. MakeGenericMethod throws
         // ArgumentException when t does not meet its constraints.
-        var mi = _t.GetMethod("GetCurrent", BindingFlags.Public | BindingFlags.Instance);
+        var mi = typeof(Player).GetMethod("GetCurrent", BindingFlags.Public | BindingFlags.Instance);
         mi = mi.MakeGenericMethod(new Type[] { t });
         return mi.Invoke(this, null) as IAttritor;
     }
@@ -175,8 +174,7 @@ public class Player : ASModel<Player>
     {
         CurrentTypeByGetCoins = "SellFish";
         FishType FishType = aquarium.GetFishType();
-        int gold = num;
-        ChangeCoins(gold);
+        ChangeCoins(num);
         // CurrentSellAquarium and CurrentChangeAquariumUsedNum are set for listeners. Each sale
         // frees one used tank.
         CurrentSellAquarium = aquarium;
@@ -204,10 +202,10 @@ public class Player : ASModel<Player>
         ChangeBucks(t.AwardBucks);
     }
 
-    public void GetCoinsByDailyBonus(int i)
+    public void GetCoinsByDailyBonus(int day)
     {
         CurrentTypeByGetCoins = "DailyBonus";
-        ChangeCoins(DailyBonus.GetBonus(i));
+        ChangeCoins(DailyBonus.GetBonus(day));
     }
 
     public void GetCoinsByTutorial(int num)

@@ -70,14 +70,14 @@ public class ReelController : Singleton<ReelController>
 			return;
 		}
 		double a = handleAngle * Math.PI / 180;
-		float b = (float)(Math.Atan2(radius * Math.Sin(a) + delta.y, radius * Math.Cos(a) + delta.x) * 180 / Math.PI);
-		float diff = b - handleAngle;
+		float newAngle = (float)(Math.Atan2(radius * Math.Sin(a) + delta.y, radius * Math.Cos(a) + delta.x) * 180 / Math.PI);
+		float diff = newAngle - handleAngle;
 		if (diff > 180f) {
 			diff -= 360f;
 		} else if (diff < -180f) {
 			diff += 360f;
 		}
-		setHandle(b);
+		setHandle(newAngle);
 		report(-diff);
 	}
 

@@ -77,11 +77,11 @@ public class ShakeCamera : MonoBehaviour
                 rotateCameraLeftTime += .01f;
                 // Aims one degree off the rest yaw, with an eased t² step, smoothed further by
                 // SmoothDamp over 0.1 s.
-                Vector3 vector3 = new Vector3(cam.transform.eulerAngles.x, Mathf.LerpAngle(cam.transform.eulerAngles.y, eulerAnglesBack.y+1, (rotateCameraLeftTime * rotateCameraLeftTime)), cam.transform.eulerAngles.z);
+                Vector3 targetAngles = new Vector3(cam.transform.eulerAngles.x, Mathf.LerpAngle(cam.transform.eulerAngles.y, eulerAnglesBack.y+1, (rotateCameraLeftTime * rotateCameraLeftTime)), cam.transform.eulerAngles.z);
                     // Both rotations share cameraVelocity, so running them together mixes their
                     // smoothing.
                     cam.transform.eulerAngles = Vector3.SmoothDamp(cam.transform.eulerAngles,
-                        vector3, ref cameraVelocity, 0.1f);
+                        targetAngles, ref cameraVelocity, 0.1f);
             }
         }
 
@@ -95,10 +95,10 @@ public class ShakeCamera : MonoBehaviour
             else
             {
                 rotateCameraRightTime += .01f;
-                Vector3 vector3 = new Vector3(cam.transform.eulerAngles.x,
+                Vector3 targetAngles = new Vector3(cam.transform.eulerAngles.x,
                     Mathf.LerpAngle(cam.transform.eulerAngles.y, eulerAnglesBack.y - 1, (rotateCameraRightTime*rotateCameraRightTime)),
                     cam.transform.eulerAngles.z);
-                cam.transform.eulerAngles = Vector3.SmoothDamp(cam.transform.eulerAngles, vector3, ref cameraVelocity, 0.1f);
+                cam.transform.eulerAngles = Vector3.SmoothDamp(cam.transform.eulerAngles, targetAngles, ref cameraVelocity, 0.1f);
             }   
         }
 
@@ -144,12 +144,12 @@ public class ShakeCamera : MonoBehaviour
                 {
                     deltaScale = 3;
                 }
-                Vector3 t = cam.transform.eulerAngles;
+                Vector3 angles = cam.transform.eulerAngles;
                 // Tilt rises and falls as a triangle, peaking at 20 degrees up at lerp 0.5 (perc
                 // 1) and back to 0 at lerp 1.
                 float perc = lerp < .5f ? lerp*2 : (1 - lerp)*2;
-                t.x = Mathf.LerpAngle(eulerAnglesBack.x, eulerAnglesBack.x - 20, perc);
-                cam.transform.eulerAngles = t;
+                angles.x = Mathf.LerpAngle(eulerAnglesBack.x, eulerAnglesBack.x - 20, perc);
+                cam.transform.eulerAngles = angles;
             }
             else
             {

@@ -71,13 +71,13 @@ public class ShopAndTackleButtonManager : MonoBehaviour
     /// Does nothing outside the fishing scene. The bar is drawn 10 depth levels above its parent
     /// panel so it shows on top.
     /// </summary>
-    public static void Insert(GameObject go, string t)
+    public static void Insert(GameObject go, string title)
     {
         if (App.IsFishingScene())
         {
             st = GameObjectPool.Instance.Pop(App.ShopAndTackle_Path);
 		    ShopAndTackleButtonManager stManager = st.GetComponent<ShopAndTackleButtonManager>();
-		    stManager.title = t;
+		    stManager.title = title;
             st.transform.parent = go.transform;
             NGUITools.SetLayer(st, go.layer);
             st.UIPanel().depth = go.UIPanel().depth + 10;

@@ -58,8 +58,8 @@ public class ShopDetailItemViewModel : BaseViewModel {
 	/// <summary>
 	/// Compares exact runtime types, so subclasses of these types are not counted.
 	/// </summary>
-	void recordDataTrack(IAttritorType p1) {
-		if(p1.GetType() == typeof(BaitLureType)) {
+	void recordDataTrack(IAttritorType tackleType) {
+		if(tackleType.GetType() == typeof(BaitLureType)) {
 			// Lure purchases are tagged "shop" only when the current holder is the shop detail
 			// page; every other page counts as "recommend".
 			if(DMApp.GetCurrentUIHolder().Uri == App.SHOP_DETAIL_URI)
@@ -68,10 +68,10 @@ public class ShopDetailItemViewModel : BaseViewModel {
 				DataTrack.LureBuy ("recommend");
 		}
 		
-		if(p1.GetType() == typeof(RodType)
-		   ||p1.GetType() == typeof(FloatType)
-		   ||p1.GetType() == typeof(ReelType)
-		   ||p1.GetType() == typeof(HookType)) {
+		if(tackleType.GetType() == typeof(RodType)
+		   ||tackleType.GetType() == typeof(FloatType)
+		   ||tackleType.GetType() == typeof(ReelType)
+		   ||tackleType.GetType() == typeof(HookType)) {
 			DataTrack.DurPropBuyRepair ("buy");
 		}
 	}
@@ -160,12 +160,11 @@ public static class AttritorType {
 	public static System.Collections.IList DirectGetAllWithoutDefault(Type type) {
 		// Builds AttritorType<type> at runtime because the element type is only known as a Type
 		// value.
-		var t0 = typeof(AttritorType<>);
-		var p0 = new Type[]{type};
-		var t1 = t0.MakeGenericType(p0);
+		var genericType = typeof(AttritorType<>);
+		var types = new Type[]{type};
+		var closedType = genericType.MakeGenericType(types);
 		// The returned IList is null if the method result does not implement IList.
-		var m0 = t1.GetMethod("GetAllWithoutDefault",System.Reflection.BindingFlags.Static|System.Reflection.BindingFlags.Public);
-		var list = m0.Invoke(null, null);
-		return list as System.Collections.IList;
+		var getAll = closedType.GetMethod("GetAllWithoutDefault",System.Reflection.BindingFlags.Static|System.Reflection.BindingFlags.Public);
+		return getAll.Invoke(null, null) as System.Collections.IList;
 	}
 }
