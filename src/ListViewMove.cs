@@ -186,13 +186,17 @@ public class ListViewMove : MonoBehaviour {
 		springToIndex();
 	}
 	private void springToIndex() {
+		setIndexPosition();
+		SpringPanel.Begin(gameObject, nowPosition, springStrength);
+	}
+	// The list's position with the index cell first.
+	private void setIndexPosition() {
 		if (IsLandscape) {
 			nowPosition = new Vector3(-index* cellOffset+offset, initPosition.y, initPosition.z);
 		}
 		else {
 			nowPosition = new Vector3(initPosition.x, index* cellOffset+offset, initPosition.z);
 		}
-		SpringPanel.Begin(gameObject, nowPosition, springStrength);
 	}
 
 	/// <summary>
@@ -225,12 +229,7 @@ public class ListViewMove : MonoBehaviour {
 		if (OnMoveFinish != null){
 			OnMoveFinish(index, Num);
 		}
-		if (IsLandscape) {
-			nowPosition = new Vector3(-index* cellOffset+offset, initPosition.y, initPosition.z);
-		}
-		else {
-			nowPosition = new Vector3(initPosition.x, index* cellOffset+offset, initPosition.z);
-		}
+		setIndexPosition();
 		moveTo ();
 	}
 	private void moveTo() {

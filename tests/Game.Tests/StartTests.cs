@@ -43,7 +43,6 @@ namespace Game.Tests
 
             Assert.Equal("no active object at BuyCoins/Close", game.Command("tap BuyCoins/Close"));
             Assert.Equal("Trophy > FreeFishing", Screens(game));
-
         }
 
         [Fact]
